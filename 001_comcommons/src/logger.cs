@@ -13,7 +13,7 @@ namespace com.commons
         {
             log = log4net.LogManager.GetLogger(Assembly.GetCallingAssembly().GetName().Name);
             string folder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-            FileInfo finfo = new FileInfo(folder + "\\" + Assembly.GetCallingAssembly().GetModules()[0].Name + ".config");
+            FileInfo finfo = new FileInfo(Path.Combine(folder, Assembly.GetCallingAssembly().GetModules()[0].Name + ".config"));
             // ConfigureAndWatch reloads settings whenever this file changes; a missing file at
             // startup does not stop the class from loading.
             XmlConfigurator.ConfigureAndWatch(finfo);

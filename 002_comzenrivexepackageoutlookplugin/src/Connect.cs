@@ -13,7 +13,7 @@ using System.Collections;
 using System.Threading;
 using com.zenrivex.common.entity.pkg.dto;
 using com.zenrivex.api.transfer.dto;
-using com.commons.logger;
+using static com.commons.logger;
 
 
 namespace com.zenrivex.epackage.outlookplugin

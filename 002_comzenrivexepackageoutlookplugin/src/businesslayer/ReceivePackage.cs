@@ -3,16 +3,12 @@ using System.Collections ;
 using com.zenrivex.api.transfer ;
 using System.Windows.Forms ; 
 using com.zenrivex.common.entity.product.dto ;
-using com.commons.logger ;
-using com.zenrivex.api.ws.service;
+using static com.commons.logger;
 
-using com.zenrivex.epackage.outlookplugin.business.components;
 using com.zenrivex.epackage.outlookplugin.businesslayer ;
 using com.zenrivex.epackage.outlookplugin.config;
-using com.zenrivex.epackage.outlookplugin.data.order ;
 using com.zenrivex.epackage.outlookplugin.ui.forms;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
-using com.zenrivex.epackage.outlookplugin.ui.viewcontroller;
 
 namespace com.zenrivex.epackage.outlookplugin.businesslayer 
 	{

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using com.zenrivex.api.transfer;
 using com.zenrivex.api.transfer.dto;
-using com.zenrivex.api.util;
-using com.zenrivex.api.util.files;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
 using com.zenrivex.epackage.outlookplugin.ui.forms;
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using com.zenrivex.api.transfer;
 using com.zenrivex.api.transfer.dto;
-using com.commons.logger;
+using static com.commons.logger;
 
 namespace com.zenrivex.epackage.outlookplugin.businesslayer
 {

@@ -9,15 +9,12 @@ using com.zenrivex.api.transfer;
 using com.zenrivex.common.entity.fsobject.dto;
 using Microsoft.Win32;
 using Microsoft.Practices.EnterpriseLibrary.Configuration;
-using com.zenrivex.common.entity.storage.enumtype;
 using com.zenrivex.common.entity.share.dto;
 using com.zenrivex.epackage.outlookplugin.ui.forms;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
-using com.zenrivex.common.utils;
 using com.zenrivex.common.entity.storage.dto;
-using com.zenrivex.epackage.outlookplugin.util.DataObjects;
 using com.zenrivex.api.transfer.exception;
-using com.commons.logger;
+using static com.commons.logger;
 
 namespace com.zenrivex.epackage.outlookplugin.businesslayer
 {

@@ -2,7 +2,7 @@ using System;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using com.zenrivex.epackage.outlookplugin.config;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
-using com.commons.logger;
+using static com.commons.logger;
 using Microsoft.Practices.EnterpriseLibrary.Configuration;
 using System.Windows.Forms;
 using System.Resources;

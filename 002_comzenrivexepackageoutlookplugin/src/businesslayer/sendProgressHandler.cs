@@ -1,6 +1,6 @@
 using com.zenrivex.api.transfer;
 using com.zenrivex.api.transfer.dto;
-using com.zenrivex.epackage.outlookplugin.businesslayer.objects.packagemanager;
+using packagedata = com.zenrivex.epackage.outlookplugin.businesslayer.objects.packagemanager.packagedata;
 using com.zenrivex.epackage.outlookplugin.ui.forms;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
 

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Collections;
 using System.IO;
 
-using com.commons.logger;
+using static com.commons.logger;
 using com.zenrivex.api.transfer;
 using com.zenrivex.common.entity.pkg.dto;
 using com.zenrivex.common.entity.product.dto;
@@ -16,7 +16,6 @@ using com.zenrivex.epackage.outlookplugin.config;
 
 using com.zenrivex.api.transfer.dto;
 using com.zenrivex.api.transfer.exception;
-using com.zenrivex.api.transfer.progress;
 using com.zenrivex.common.entity.storage.dto;
 
 

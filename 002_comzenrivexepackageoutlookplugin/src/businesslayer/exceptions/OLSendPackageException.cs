@@ -1,5 +1,4 @@
 using System;
-using com.zenrivex.common.entity.exception;
 
 
 namespace com.zenrivex.epackage.outlookplugin.businesslayer.exceptions

@@ -14,7 +14,7 @@ using com.zenrivex.epackage.outlookplugin.ui.resources;
 using ZenriVexAPI = com.zenrivex.api.transfer.LCTransferAPI;
 using com.zenrivex.epackage.outlookplugin.businesslayer.objects;
 using System.Windows.Forms;
-using com.commons.logger;
+using static com.commons.logger;
 
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Core;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using com.zenrivex.epackage.outlookplugin.config;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
-using com.commons.logger;
+using static com.commons.logger;
 using Microsoft.Practices.EnterpriseLibrary.Configuration;
 
 namespace com.zenrivex.epackage.outlookplugin.ui.forms

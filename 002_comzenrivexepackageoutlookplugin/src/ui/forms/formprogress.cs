@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 using com.zenrivex.api.transfer;
-using com.zenrivex.api.transfer.friends;
 using com.commons;
-using com.commons.utils;
 using com.zenrivex.epackage.outlookplugin.businesslayer;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
 using com.zenrivex.epackage.outlookplugin.businesslayer.objects;

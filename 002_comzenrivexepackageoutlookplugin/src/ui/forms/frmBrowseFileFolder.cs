@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using com.commons.logger;
+using static com.commons.logger;
 using com.zenrivex.epackage.outlookplugin.businesslayer;
 
 namespace com.zenrivex.epackage.outlookplugin.ui.forms

@@ -10,15 +10,12 @@ using System.IO;
 
 using Redemption;
 
-using com.commons.logger;
+using static com.commons.logger;
 
 using Microsoft.Practices.EnterpriseLibrary.Configuration;
 
-using com.zenrivex.common.entity.exception;
 using com.zenrivex.common.entity.fsobject.dto;
-using com.zenrivex.common.stubs.factory;
 
-using com.zenrivex.epackage.outlookplugin.resources;
 using com.zenrivex.epackage.outlookplugin.businesslayer;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
 using com.zenrivex.epackage.outlookplugin.config;

@@ -25,7 +25,6 @@ using com.zenrivex.common.entity.share.dto;
 using com.zenrivex.common.entity.scheduledtransfer.dto;
 using com.zenrivex.common.entity.storage.dto;
 using com.zenrivex.common.entity.user.dto;
-using com.zenrivex.common.entity.virus.dto;
 using com.zenrivex.common.transfer.exception;
 using com.zenrivex.api.transfer.webservices;
 using com.zenrivex.api.transfer.transferclient;
@@ -1399,6 +1398,7 @@ namespace com.zenrivex.api.transfer
 				LCInboxDTO newInboxDTO = new LCInboxDTO(inboxDTO.PackageName, inboxDTO.Sender, ref sentDate, ref expirationDate, inboxDTO.PackageSize, inboxDTO.PercentComplete, inboxDTO.TransactionId, inboxDTO.Message, inboxDTO.Resumeable, inboxDTO.SecurityEnabled, inboxDTO.SecurityPhrase, inboxDTO.Files);
 				newInboxDTO.Compressed = inboxDTO.Compressed;
 				newInboxDTO.Encrypted = inboxDTO.Encrypted;
+				newInboxDTO.RecipientEmail = inboxDTO.RecipientEmail;
 				retInboxDTOs.Add(newInboxDTO);
 			}
 			

@@ -8,7 +8,6 @@ namespace com.zenrivex.listener.client
 	using FileProcessHandler = com.zenrivex.common.transfer.FileProcessHandler;
 	using CRCMismatchException = com.zenrivex.common.transfer.exception.CRCMismatchException;
 	using FileNotFoundOnServerException = com.zenrivex.common.transfer.exception.FileNotFoundOnServerException;
-	using ListenerCommunicationFailureException = com.zenrivex.common.transfer.exception.ListenerCommunicationFailureException;
 	using ListenerUnavailableException = com.zenrivex.common.transfer.exception.ListenerUnavailableException;
 	using TransferCancelledException = com.zenrivex.common.transfer.exception.TransferCancelledException;
 	using TransferFailedException = com.zenrivex.common.transfer.exception.TransferFailedException;

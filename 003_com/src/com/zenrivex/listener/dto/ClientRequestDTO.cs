@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 
-using MelreRio.webservices.wsEntity.dto;
 
 namespace com.zenrivex.listener.dto
 {	

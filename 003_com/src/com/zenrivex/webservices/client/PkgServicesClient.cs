@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using CookComputing.XmlRpc;
 using com.zenrivex.common.entity;
-using com.zenrivex.common.entity.common.dto;
 using com.zenrivex.common.entity.recipient.dto;
 using com.zenrivex.common.entity.pkg.dto;
 using com.zenrivex.common.entity.user.dto;

@@ -136,9 +136,7 @@ namespace com.zenrivex.webservices.client {
 			WSParameters parameters = new WSParameters(xStream);
 			parameters.Add(authDTO);
 			parameters.Add(pushPinId);
-			// The remote name used here is "deletePushPinById", not the name of the wrapper
-			// itself.
-			callMethod(myself, "deletePushPinById", parameters);
+			callMethod(myself, "deletePushPin", parameters);
 		}
 		public static CollabFileDTO getCollabById(AuthDTO authDTO, long collabId, long fsoId) {
 			WSParameters parameters = new WSParameters(xStream);

@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using CookComputing.XmlRpc;
-using com.zenrivex.webservices.server.domain;
 using com.zenrivex.common.entity.product.dto;
 using com.zenrivex.common.entity.user.dto;
 using com.zenrivex.common.entity.eventlog.dto;
@@ -172,10 +171,7 @@ namespace com.zenrivex.webservices.client
             parameters.Add(recipientEmail);
             parameters.Add(transactionId);
             parameters.Add(eventLogDTO);
-            // This method sends the same remote method name as insertEvent but with three values:
-            // recipient e-mail, transaction ID and the event. The server tells the two apart by
-            // their argument lists, so the order here must not change.
-            return (Boolean)callMethod(myself, "insertEvent", parameters);
+            return (Boolean)callMethod(myself, "insertEventWithoutUser", parameters);
         }
 
         /// <summary>
@@ -631,10 +627,7 @@ namespace com.zenrivex.webservices.client
             // chunkSize is passed through unchanged. getTransferChunkSize supplies the server's
             // configured value for this.
             parameters.Add(chunkSize);
-            // This call uses the remote name "getScheduledTransfer" and sends three parameters in
-            // the order authentication, transfer ID, chunk size. The reply must deserialize to a
-            // StorageTransferDTO.
-            return (StorageTransferDTO)callMethod(myself, "getScheduledTransfer", parameters);
+            return (StorageTransferDTO)callMethod(myself, "getStorageTransfer", parameters);
         }
 
 		/// <summary>
@@ -981,8 +974,6 @@ namespace com.zenrivex.webservices.client
         "DotNetUtilityServicesHandler.insertEventWithoutUser")]
         public byte[] insertEventWithoutUserProxy()
         {
-            // The attribute maps this to "insertEventWithoutUser", while the static wrapper above
-            // sends "insertEvent". The two names are independent strings.
             return null;
         }
 
@@ -1356,8 +1347,6 @@ namespace com.zenrivex.webservices.client
     [CookComputing.XmlRpc.XmlRpcMethodAttribute(
     	"DotNetUtilityServicesHandler.getStorageTransfer")]
         public byte[] getStorageTransferProxy() {
-            // The attribute maps this to "getStorageTransfer", while the static wrapper above
-            // sends "getScheduledTransfer". The two names are independent strings.
             return null;
         }
 

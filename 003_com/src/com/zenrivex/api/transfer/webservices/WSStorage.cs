@@ -7,7 +7,6 @@ using com.zenrivex.common.entity.pkg.dto;
 using com.zenrivex.common.entity.product.dto;
 using com.zenrivex.common.entity.share.dto;
 using com.zenrivex.common.entity.storage.dto;
-using com.zenrivex.common.entity.transfer.dto;
 using com.zenrivex.common.entity.user.dto;
 using com.zenrivex.common.webservices.exceptions;
 using com.zenrivex.webservices.client;

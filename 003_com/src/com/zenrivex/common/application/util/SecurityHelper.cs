@@ -1,9 +1,9 @@
 using System;
 using System.Text;
-using org.bouncycastle.asn1.pkcs;
-using org.bouncycastle.crypto;
-using org.bouncycastle.crypto.paddings;
-using org.bouncycastle.security;
+using Org.BouncyCastle.Asn1.Pkcs;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Paddings;
+using Org.BouncyCastle.Security;
 
 namespace com.zenrivex.common.application.util
 {
@@ -20,11 +20,11 @@ namespace com.zenrivex.common.application.util
 			System.String toReturn;
 			
 			// create parameters for encryption.
-			CipherParameters parameters = PBEUtil.generateCipherParameters(algorithmName, pass, new PBEParameter(salt, 20));
+			ICipherParameters parameters = PbeUtilities.GenerateCipherParameters(algorithmName, pass, new PbeParameter(salt, 20));
 
             // initialize the cipher engine.  This is what will encrypt the string
-			PaddedBufferedBlockCipher engine = (PaddedBufferedBlockCipher) PBEUtil.createEngine(algorithmName);
-			engine.init(true, parameters);
+			PaddedBufferedBlockCipher engine = (PaddedBufferedBlockCipher) PbeUtilities.CreateEngine(algorithmName);
+			engine.Init(true, parameters);
 
             //
             // encrypt our string
@@ -35,14 +35,14 @@ namespace com.zenrivex.common.application.util
 			byte[] inBuffer = utf8Encoder.GetBytes(inName);
 			
 			// figure out how large the output buffer should be for the crypted byte array
-            int outBufferSize = engine.getOutputSize(inBuffer.Length);
+            int outBufferSize = engine.GetOutputSize(inBuffer.Length);
             byte[] outBuffer = new byte[outBufferSize];
 			
 			// encrypt the inbuffer, and place the encrypted data in the out buffer
-			int encryptionLength = engine.processBytes(inBuffer, 0, inBuffer.Length, outBuffer, 0);
+			int encryptionLength = engine.ProcessBytes(inBuffer, 0, inBuffer.Length, outBuffer, 0);
 
             // complete the encryption and get the rest of the outbuffer starting at the last partial buffer
-			int finalLength = engine.doFinal(outBuffer, encryptionLength);
+			int finalLength = engine.DoFinal(outBuffer, encryptionLength);
 			
 			if ((outBuffer.Length % 8) != 0)
 			{
@@ -60,11 +60,11 @@ namespace com.zenrivex.common.application.util
 			System.String toReturn;
 			
 			// same parameters
-			CipherParameters parameters = PBEUtil.generateCipherParameters(algorithmName, pass, new PBEParameter(salt, 20));
+			ICipherParameters parameters = PbeUtilities.GenerateCipherParameters(algorithmName, pass, new PbeParameter(salt, 20));
 
             // same encryption
-            PaddedBufferedBlockCipher engine = (PaddedBufferedBlockCipher) PBEUtil.createEngine(algorithmName);
-			engine.init(false, parameters);
+            PaddedBufferedBlockCipher engine = (PaddedBufferedBlockCipher) PbeUtilities.CreateEngine(algorithmName);
+			engine.Init(false, parameters);
 
             // get the base-64 data
 			byte[] cipherData = Convert.FromBase64String(inName);
@@ -74,10 +74,10 @@ namespace com.zenrivex.common.application.util
 			byte[] outBuffer = new byte[cipherData.Length];
 
             // decrypt the data into the out byte array starting at byte 0
-            int encryptionLength = engine.processBytes(cipherData, 0, cipherData.Length, outBuffer, 0);
+            int encryptionLength = engine.ProcessBytes(cipherData, 0, cipherData.Length, outBuffer, 0);
 
             // complete the decryption
-            int finalLength = engine.doFinal(outBuffer, encryptionLength);
+            int finalLength = engine.DoFinal(outBuffer, encryptionLength);
 
             // cull just the bytes decrypted, this is now the decrypted data (uses our computed length after the
             // decryption process)

@@ -3,7 +3,7 @@ namespace com.zenrivex.common.webservices.exceptions
 {
 	
 	/// <summary>
-	/// A WSException whose code never varies: every instance reports 7, whatever message or cause
+	/// A WSException whose code never varies: every instance reports 14, whatever message or cause
 	/// it was built with.
 	/// </summary>
 	public class MaxUsersExceededException:WSException
@@ -17,7 +17,7 @@ namespace com.zenrivex.common.webservices.exceptions
 			get
 			{
 				// Changing this constant changes the code reported by every instance of this type.
-				return 7;
+				return 14;
 			}
 			
 		}

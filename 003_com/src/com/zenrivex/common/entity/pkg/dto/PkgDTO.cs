@@ -1,5 +1,4 @@
 using System;
-using MelreRio.webservices.wsEntity.dto;
 
 namespace com.zenrivex.common.entity.pkg.dto
 {    

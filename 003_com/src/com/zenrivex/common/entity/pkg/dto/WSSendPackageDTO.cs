@@ -1,4 +1,3 @@
-using com.zenrivex.common.entity.sendwizard.dto;
 
 namespace com.zenrivex.common.entity.pkg.dto
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using MelreRio.webservices.wsEntity.dto;
 
 namespace com.zenrivex.common.entity.scheduledtransfer.dto
 {
