@@ -50,7 +50,7 @@ namespace Xstream.Core.Converters
 					// only introspect the buckets
 					foreach (FieldInfo fi in fields) 
 					{
-						if (fi.Name.Equals("buckets")) 
+						if (fi.Name.Equals("buckets") || fi.Name.Equals("_buckets")) 
 						{
 							object child = fi.GetValue(value);
 							if (child != null) 

@@ -1,0 +1,28 @@
+// Stand-in for CookComputing.XmlRpc (XML-RPC.NET): a <fault> answered by the server.
+using System;
+
+namespace CookComputing.XmlRpc
+{
+	public class XmlRpcFaultException : Exception
+	{
+		private int faultCode;
+		private string faultString;
+
+		public XmlRpcFaultException(int faultCode, string faultString)
+			: base("Server returned a fault exception: [" + faultCode + "] " + faultString)
+		{
+			this.faultCode = faultCode;
+			this.faultString = faultString;
+		}
+
+		public int FaultCode
+		{
+			get { return faultCode; }
+		}
+
+		public string FaultString
+		{
+			get { return faultString; }
+		}
+	}
+}
