@@ -1133,7 +1133,7 @@ namespace com.zenrivex.api.transfer.plugin
 			
 			System.Security.Cryptography.TripleDESCryptoServiceProvider des = new System.Security.Cryptography.TripleDESCryptoServiceProvider();
 			des.Mode = System.Security.Cryptography.CipherMode.CBC;
-			des.Padding = System.Security.Cryptography.PaddingMode.None;
+			des.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
 			
 			System.Security.Cryptography.CryptoStream cstream;
 			if (mode == System.Security.Cryptography.CryptoStreamMode.Read)
