@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using com.zenrivex.api.transfer;
+using com.zenrivex.api.transfer.dto;
+using com.zenrivex.api.transfer.plugin;
+using com.zenrivex.common.application.util;
+using com.zenrivex.common.webservices.exceptions;
+using com.zenrivex.webservices.client;
+using Xunit;
+
+namespace Tests
+{
+    public class ComLibraryTests
+    {
+        [Fact]
+        public void Crc32IsTheStandardIeeeValue()
+        {
+            byte[] data = Encoding.ASCII.GetBytes("123456789");
+            CRC32 crc = new CRC32();
+            crc.Update(data, 0, 4);
+            crc.Update(data, 4, 0);
+            crc.Update(data, 4, 5);
+            Assert.Equal(0xCBF43926L, crc.GetValue());
+        }
+
+        [Fact]
+        public void GetFilesGivesDirectoryInfoForFoldersAndFileInfoForFiles()
+        {
+            DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
+            try
+            {
+                File.WriteAllText(Path.Combine(dir.FullName, "a.txt"), "a");
+                dir.CreateSubdirectory("sub");
+                FileSystemInfo[] items = SupportClass.FileSupport.GetFiles(new FileInfo(dir.FullName));
+                Assert.Equal(2, items.Length);
+                Assert.Equal("sub", items.OfType<DirectoryInfo>().Single().Name);
+                Assert.Equal("a.txt", items.OfType<FileInfo>().Single().Name);
+            }
+            finally
+            {
+                dir.Delete(true);
+            }
+        }
+
+        [Fact]
+        public void ReadInputGivesMinusOneAtEndOfStream()
+        {
+            Stream stream = new MemoryStream(new byte[] { 1, 2, 3 });
+            byte[] buffer = new byte[8];
+            Assert.Equal(3, SupportClass.ReadInput(stream, buffer, 0, buffer.Length));
+            Assert.Equal(-1, SupportClass.ReadInput(stream, buffer, 0, buffer.Length));
+        }
+
+        [Fact]
+        public void ServerInvalidUserErrorIsThrownAsInvalidUserException()
+        {
+            Assert.IsType<InvalidUserException>(CallVoidMethodAnsweredWith(new InvalidUserException("bad user")));
+        }
+
+        [Fact]
+        public void ServerMaxUsersErrorIsThrownAsMaxUsersExceededException()
+        {
+            Assert.IsType<MaxUsersExceededException>(CallVoidMethodAnsweredWith(new MaxUsersExceededException("too many")));
+        }
+
+        /// <summary>Calls a void web service method against a local server that answers with the given exception.</summary>
+        private static Exception CallVoidMethodAnsweredWith(WSException answer)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint) probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            string payload = Convert.ToBase64String(Encoding.UTF8.GetBytes(new Xstream.Core.XStream().ToXml(answer)));
+            byte[] body = Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><methodResponse><params><param><value><base64>" + payload + "</base64></value></param></params></methodResponse>");
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add(url);
+            server.Start();
+            Task serve = Task.Run(() =>
+            {
+                HttpListenerContext context = server.GetContext();
+                context.Request.InputStream.CopyTo(Stream.Null);
+                context.Response.ContentType = "text/xml";
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            });
+            try
+            {
+                UtilityServicesClient.init(url, null);
+                return Record.Exception(() => UtilityServicesClient.cancelAccount(null));
+            }
+            finally
+            {
+                serve.Wait(5000);
+                server.Stop();
+            }
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void TripleDesPackUnpackGivesBackAFileWhoseLengthIsNotAMultipleOf8(int compressionId)
+        {
+            byte[] data = new byte[1001];
+            new Random(compressionId).NextBytes(data);
+            FileInfo source = new FileInfo(Path.GetTempFileName());
+            FileInfo result = new FileInfo(Path.GetTempFileName());
+            File.WriteAllBytes(source.FullName, data);
+            PluginManager plugins = new PluginManager();
+            plugins.CompressionId = compressionId;
+            plugins.setCryptoClass("com.zenrivex.api.transfer.plugin.TripleDes", "phrase");
+            LCSendEventDTO sendEvent = new LCSendEventDTO();
+            sendEvent.LCSendFileDTO = new LCSendFileDTO(source);
+            plugins.pack(sendEvent, null);
+            LCRecvEventDTO recvEvent = new LCRecvEventDTO();
+            recvEvent.LCRecvFileDTO = new LCRecvFileDTO();
+            recvEvent.LCRecvFileDTO.ClientTempFile = sendEvent.LCSendFileDTO.TempFile;
+            recvEvent.LCRecvFileDTO.ClientFile = result;
+            try
+            {
+                plugins.unpack(recvEvent, new DefaultEventHandler());
+                Assert.Equal(data, File.ReadAllBytes(result.FullName));
+            }
+            finally
+            {
+                source.Delete();
+                result.Delete();
+                sendEvent.LCSendFileDTO.TempFile.Delete();
+            }
+        }
+    }
+}
