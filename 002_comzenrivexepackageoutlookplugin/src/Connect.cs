@@ -268,9 +268,9 @@ namespace com.zenrivex.epackage.outlookplugin
             addInInstance = null;
             activeExplorer = null;
             applicationObject = null;
-            // Unlike the releases above this is not guarded, so a null toolbar throws out of
-            // Unitialize after the COM references are already cleared.
-            zenriVexToolBar.Delete();
+            // The toolbar is gone on a second call (the last Explorer's close, then
+            // OnBeginShutdown).
+            zenriVexToolBar?.Delete();
             zenriVexToolBar = null;
             configData = null;
             // Forces collection so released COM wrappers are finalized now instead of keeping

@@ -11,9 +11,9 @@ namespace com.zenrivex.epackage.outlookplugin.config
 		public static string GetConfigFilePath()
 		{
 			string loc = System.Reflection.Assembly.GetExecutingAssembly().Location;						
-            // Keeps the directory with its trailing backslash; for example C:\a\b.dll becomes
+            // Keeps the directory with its trailing separator; for example C:\a\b.dll becomes
             // C:\a\, to which the config file name is then appended.
-            loc = loc.Substring(0, loc.LastIndexOf("\\")+1);
+            loc = System.IO.Path.GetDirectoryName(loc) + System.IO.Path.DirectorySeparatorChar;
 			loc += @"com.zenrivex.epackage.outlookplugin.dll.config";
 			
 			logger.log.Info(loc);

@@ -104,6 +104,7 @@ namespace com.zenrivex.epackage.outlookplugin.config
 		/// <summary>
 		/// Property used for reading and writing encrypted password
 		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
 		public string EncryptDecryptPassword
 		{
 			get{return GetPassword(password);	}

@@ -21,10 +21,10 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.GroupBox groupBox1;
 
-        private com.zenrivex.epackage.outlookplugin.ui.controls.uctlInbox uctlInBox1 = null;
+        private com.zenrivex.epackage.outlookplugin.ui.forms.uctlInbox uctlInBox1 = null;
 
 
-        private com.zenrivex.epackage.outlookplugin.ui.controls.uctlStorage uctlStorage1 = null;
+        private com.zenrivex.epackage.outlookplugin.ui.forms.uctlStorage uctlStorage1 = null;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -197,7 +197,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             {
 
                 //Storage Control
-                uctlStorage1 = new com.zenrivex.epackage.outlookplugin.ui.controls.uctlStorage();
+                uctlStorage1 = new com.zenrivex.epackage.outlookplugin.ui.forms.uctlStorage();
 
                 btnStorage.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
                 btnReceived.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
@@ -216,7 +216,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                 btnStorage.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
 
 
-                this.uctlInBox1 = new com.zenrivex.epackage.outlookplugin.ui.controls.uctlInbox();
+                this.uctlInBox1 = new com.zenrivex.epackage.outlookplugin.ui.forms.uctlInbox();
                 this.uctlInBox1.BackColor = System.Drawing.SystemColors.Control;
                 this.uctlInBox1.Name = "uctlInBox1";
                 this.uctlInBox1.Size = new System.Drawing.Size(621, 381);
