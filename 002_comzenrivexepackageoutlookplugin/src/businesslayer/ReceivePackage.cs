@@ -24,7 +24,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
         /// Static, so it is shared by every instance. Each RetrievePackage call replaces it and
         /// clears it again on exit.
         /// </summary>
-        private static ReceivePackageHandler recvHandler = null ;
+        internal static ReceivePackageHandler recvHandler = null ;
         public static System.Threading.Thread objThrdRefreshListView = null;
         public static System.Threading.ThreadStart objThrdStartRefreshListView = null;
         public class CancelData

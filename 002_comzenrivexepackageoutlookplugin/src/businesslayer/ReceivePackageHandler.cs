@@ -71,7 +71,19 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 			totalPercent = percent;
 			// The progress bar is optional; without one only the stored percent changes.
 			if(objrece != null)
-				objrece.Value = totalPercent;
+				UpdateUI(delegate { objrece.Value = percent; });
+		}
+
+		/// <summary>
+		/// The callbacks come on the transfer thread, while the bar and the status sub-item belong
+		/// to the thread that shows them, so the update is posted there.
+		/// </summary>
+		private void UpdateUI(MethodInvoker update)
+		{
+			if(objrece != null && objrece.InvokeRequired)
+				objrece.BeginInvoke(update);
+			else
+				update();
 		}
 
 		
@@ -101,7 +113,8 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 
 			if(objExSubItem!=null)
 			{
-				objExSubItem.Text = "Receiving "+ lCRecvEventDTO.CurrentFile + " of "+ lCRecvEventDTO.TotalFiles;
+				string text = "Receiving "+ lCRecvEventDTO.CurrentFile + " of "+ lCRecvEventDTO.TotalFiles;
+				UpdateUI(delegate { objExSubItem.Text = text; });
 			}
 			lastPercentDone = 0;
 			lastTotalPercentDone = 0;
@@ -169,7 +182,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 			lastTotalPercentDone = 0;
 			if(objExSubItem!=null)
 			{
-				objExSubItem.Text="Successfully Received";
+				UpdateUI(delegate { objExSubItem.Text="Successfully Received"; });
 			}
 			if(isCancelled())
 			return RESPONSE_CANCEL;
