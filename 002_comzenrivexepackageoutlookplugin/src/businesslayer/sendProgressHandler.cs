@@ -89,7 +89,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when sending a package is about to begin
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int startSendPackage(LCSendEventDTO lCSendEventDTO)
+		public int startSendPackage(LCSendEventDTO lCSendEventDTO)
 		{
 			if (isCancelled())
 			{
@@ -103,7 +103,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when sending a file is about to begin
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int startSendFile(LCSendEventDTO lCSendEventDTO)
+		public int startSendFile(LCSendEventDTO lCSendEventDTO)
 		{		
 			// Reset the total bar to 0	
 			setTotalProgress(0);
@@ -132,7 +132,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
         /// This prevents the app from slowing down because of attempted updates to the UI.
         /// </summary>
         /// <param name="LCSendEventDTO"></param>
-		public override int sendFileStatus(LCSendEventDTO lcDTO)
+		public int sendFileStatus(LCSendEventDTO lcDTO)
 		{			
 			// Get the file size
 			long fileSize = lcDTO.LCSendFileDTO.FileSize;
@@ -169,7 +169,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// if this is the last file to send, set the status to complete
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int endSendFile(LCSendEventDTO lCSendEventDTO)
+		public int endSendFile(LCSendEventDTO lCSendEventDTO)
 		{
 			// Always make sure the percentages are complete
 			setTotalProgress(100);
@@ -188,7 +188,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when sending the whole package has completed.  This sets the status message in the ui to completed.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int endSendPackage(LCSendEventDTO lCSendEventDTO)
+		public int endSendPackage(LCSendEventDTO lCSendEventDTO)
 		{
 			// Always make sure the percentages are complete
 			setTotalProgress(100);
@@ -209,7 +209,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when the file has started to be encrypted and compressed before sending.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int startPackaging(LCSendEventDTO lCSendEventDTO)
+		public int startPackaging(LCSendEventDTO lCSendEventDTO)
 		{
 			lastPercentDone = 0;
 			
@@ -231,7 +231,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
         /// This prevents the app from slowing down because of attempted updates to the UI.	
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int packagingStatus(LCSendEventDTO lCSendEventDTO)
+		public int packagingStatus(LCSendEventDTO lCSendEventDTO)
 		{
 			// Get the file total size
             long fileSize = lCSendEventDTO.LCSendFileDTO.FileSize;
@@ -266,7 +266,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Set the progress accordingly.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int endPackaging(LCSendEventDTO lCSendEventDTO)
+		public int endPackaging(LCSendEventDTO lCSendEventDTO)
 		{			
 
 			if (isCancelled())
@@ -284,7 +284,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when the crc for a temp file has completed.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int tempFileCRCStatus(LCSendEventDTO lcSendEventDTO)
+		public int tempFileCRCStatus(LCSendEventDTO lcSendEventDTO)
 		{
 			// The CRC callbacks report no progress and never cancel, even when cancelled is set.
 			return RESPONSE_CONTINUE; 
@@ -294,7 +294,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when the crc for a temp file has started.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int startTempFileCRC(LCSendEventDTO lcSendEventDTO)
+		public int startTempFileCRC(LCSendEventDTO lcSendEventDTO)
 		{
 			return RESPONSE_CONTINUE; 
 		}
@@ -303,7 +303,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when the crc for a file has completed.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int endFileCRC(LCSendEventDTO lcSendEventDTO)
+		public int endFileCRC(LCSendEventDTO lcSendEventDTO)
 		{			
 			return RESPONSE_CONTINUE; 
 		}
@@ -312,7 +312,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when the crc for a file has started.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int startFileCRC(LCSendEventDTO lcSendEventDTO)
+		public int startFileCRC(LCSendEventDTO lcSendEventDTO)
 		{			
 			return RESPONSE_CONTINUE; 
 		}
@@ -321,7 +321,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called during the crc checking of a file.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int fileCRCStatus(LCSendEventDTO lcSendEventDTO)
+		public int fileCRCStatus(LCSendEventDTO lcSendEventDTO)
 		{
 			return RESPONSE_CONTINUE; 
 		}
@@ -329,7 +329,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 		/// Called when the crc for a temp file has completed.
 		/// </summary>
 		/// <param name="LCSendEventDTO"></param>
-		public override int endTempFileCRC(LCSendEventDTO lcSendEventDTO)
+		public int endTempFileCRC(LCSendEventDTO lcSendEventDTO)
 		{			  
 			return RESPONSE_CONTINUE; 
 		}

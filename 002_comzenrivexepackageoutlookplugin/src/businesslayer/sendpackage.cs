@@ -286,8 +286,9 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
                                                 globalizedstring.GetUIMessageString("ERROR_INSUFFICIENT_STORAGE_MSG_CAPTION"),
                                                                      System.Windows.Forms.MessageBoxButtons.OK,
                                                                  System.Windows.Forms.MessageBoxIcon.Asterisk);
-                
-                return true;
+                objPackageData.status = globalizedstring.GetUIString("ZENRIVEX_FAILED_TEXT");
+                objPackageData.TOOLTIP_MESSAGE = globalizedstring.GetUIMessageString("ERROR_INSUFFICIENT_STORAGE_MSG_CAPTION");
+                return false;
             }
             catch (LCException exceptionLC)
             {
@@ -531,8 +532,9 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
                                                     globalizedstring.GetUIMessageString("ERROR_INSUFFICIENT_STORAGE_MSG_CAPTION"),
                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                      System.Windows.Forms.MessageBoxIcon.Asterisk);
-
-                return true;
+                objPKGData.status = globalizedstring.GetUIString("ZENRIVEX_FAILED_TEXT");
+                objPKGData.TOOLTIP_MESSAGE = globalizedstring.GetUIMessageString("ERROR_INSUFFICIENT_STORAGE_MSG_CAPTION");
+                return false;
 
             }
             catch (LCFileNotFoundException exceptionFNF)

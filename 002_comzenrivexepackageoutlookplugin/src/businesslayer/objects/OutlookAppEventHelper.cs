@@ -370,12 +370,12 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer.objects
                     // Attachments are written under TEMP with their own file names. Two
                     // attachments with the same name overwrite each other on disk, but both paths
                     // are still queued.
-                    string sFilePath = System.Environment.GetEnvironmentVariable("TEMP") + "\\" + "ZenriVexTemp";
+                    string sFilePath = Path.Combine(Path.GetTempPath(), "ZenriVexTemp");
                     if (!Directory.Exists(sFilePath))
                         Directory.CreateDirectory(sFilePath);
                     for (int i = 1; i <= olMailItem.Attachments.Count; i++)
                     {
-                        string path = sFilePath + "\\" + olMailItem.Attachments.Item(i).FileName;
+                        string path = Path.Combine(sFilePath, olMailItem.Attachments.Item(i).FileName);
                         olMailItem.Attachments.Item(i).SaveAsFile(path);
                         objPakageManager.lstFileList.Add(path);
                     }
@@ -532,7 +532,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer.objects
         {
             // The same temp folder as the packaging step. Each file is saved only to measure it
             // and is deleted straight away.
-            string sFilePath = System.Environment.GetEnvironmentVariable("TEMP") + "\\" + "ZenriVexTemp";
+            string sFilePath = Path.Combine(Path.GetTempPath(), "ZenriVexTemp");
             double size = 0;
             try
             {
@@ -542,7 +542,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer.objects
                 {
                     try
                     {
-                        string path = sFilePath + "\\" + olMailItem.Attachments.Item(i).FileName;
+                        string path = Path.Combine(sFilePath, olMailItem.Attachments.Item(i).FileName);
                         olMailItem.Attachments.Item(i).SaveAsFile(path);
                         FileInfo fi = new FileInfo(path);
                         // Integer division per file, so a 1,500-byte file counts as 1 KB and any

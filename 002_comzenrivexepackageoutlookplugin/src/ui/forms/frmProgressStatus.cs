@@ -94,6 +94,12 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                         p.Style = ProgressBarStyle.Continuous;
                         item.SubItems.Add(subitem1);
                         lsttv.AddControlToSubItem(p, subitem1);
+                        // Only a partly sent package gets the delete/resume buttons; others get the
+                        // image column that UpdateListView sets.
+                        if (pack.status != globalizedstring.GetUIString("ZENRIVEX_PARTIAL_SENT_TEXT"))
+                            item.SubItems.Add(new EXImageListViewSubItem(images.Images[0]));
+                        else
+                        {
                         item.SubItems.Add("");
                         EXControlListViewSubItem subitem2 = new EXControlListViewSubItem();
 
@@ -107,6 +113,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                         string tooltip = globalizedstring.GetUIString("ZENRIVEX_TOOLTIP_DELETE_PKG");
                         toolTip1.SetToolTip(btnDeletePKG, tooltip);
                         btnDeletePKG.Click += new System.EventHandler(this.btnDeletePKG_Click);
+                        btnDeletePKG.Tag = item;
 
                         btnDeletePKG.BackColor = System.Drawing.Color.White;
                         btnDeletePKG.Image = images.Images[3];
@@ -130,11 +137,13 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                         string tooltip1 = globalizedstring.GetUIString("ZENRIVEX_TOOLTIP_RESUME_PKG");
                         toolTip1.SetToolTip(btnResumePKG, tooltip1);
                         btnResumePKG.Click += new System.EventHandler(this.btnResumePKG_Click);
+                        btnResumePKG.Tag = item;
 
                         item.SubItems.Add(subitem3);
                         lsttv.AddControlToSubItem(btnResumePKG, subitem3);
 
                         btnResumePKG.Image = images.Images[4];
+                        }
                         // New rows always start with an empty bar, even though the package's
                         // percentage was assigned above.
                         p.Value = 0;
@@ -179,6 +188,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         {
             try
             {                
+                if (lsttv.Items.Count < packagemanager.packageList.Count)
+                    this.Invoke(new RefreshTreeView(PopulateListView));
                 if(packagemanager.updatelistview == false)
                 {
                     // This method runs on the worker thread, so adding rows is marshalled onto the
@@ -330,6 +341,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                         string tooltip = globalizedstring.GetUIString("ZENRIVEX_TOOLTIP_DELETE_PKG");
                         toolTip1.SetToolTip(btnDeletePKG, tooltip);
                         btnDeletePKG.Click += new System.EventHandler(this.btnDeletePKG_Click);
+                        btnDeletePKG.Tag = item;
 
                         btnDeletePKG.BackColor = System.Drawing.Color.White;
                         btnDeletePKG.Image = images.Images[3];
@@ -353,6 +365,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                         string tooltip1 = globalizedstring.GetUIString("ZENRIVEX_TOOLTIP_RESUME_PKG");
                         toolTip1.SetToolTip(btnResumePKG, tooltip1);
                         btnResumePKG.Click += new System.EventHandler(this.btnResumePKG_Click);
+                        btnResumePKG.Tag = item;
 
                         item.SubItems.Add(subitem3);
                         lsttv.AddControlToSubItem(btnResumePKG, subitem3);
@@ -380,8 +393,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             {
                 runtimeconfigdata config = (runtimeconfigdata)ConfigurationManager.GetConfiguration("LCOutlookPluginConfiguration");
                 sendpackage snd = new sendpackage(ref config);
-                // lstItemIndex is the row last hovered, set in lsttv_MouseMove, and is used here
-                // as the package index. It stays -1 until the mouse has passed over a row.
+                // The row of the clicked button is used as the package index.
+                this.lstItemIndex = ((ListViewItem)((Control)sender).Tag).Index;
                 packagedata pack = (packagedata)packagemanager.packageList[this.lstItemIndex];
             
                 // The package is removed from the list and from the view at the same position, so
@@ -403,7 +416,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
 
         private void btnResumePKG_Click(object sender, System.EventArgs e)
         {
-            // Like delete, this acts on the row last hovered rather than the button's own row.
+            this.lstItemIndex = ((ListViewItem)((Control)sender).Tag).Index;
             packagedata pack = (packagedata)packagemanager.packageList[this.lstItemIndex];
             pack.status = globalizedstring.GetUIString("ZENRIVEX_IN_PROGRESS_TEXT");
             pack.TOOLTIP_MESSAGE = globalizedstring.GetUIString("ZENRIVEX_TOOLTIP_IN_PROGRESS");
