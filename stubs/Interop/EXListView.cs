@@ -26,7 +26,6 @@ namespace Zenlelix.ControlLibrary.Windows.EXControls
         public void AddControlToSubItem(Control control, EXControlListViewSubItem subitem)
         {
             subitem.MyControl = control;
-            control.Visible = false;
             Controls.Add(control);
             control.BringToFront();
             hostedSubItems.Add(subitem);

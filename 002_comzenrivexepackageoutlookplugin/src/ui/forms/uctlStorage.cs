@@ -1312,7 +1312,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             System.Collections.ArrayList tempArrlstFileFolders = new System.Collections.ArrayList();
             tempArrlstFileFolders = objStorage.GetSelectedNodeContent(tvStorage.SelectedNode.Tag as FSFolderObjectDTO);
             string searchString = listView1.SelectedItems[0].Text.ToString();
-            
+            ShareMain.CurrentFSParent = currentNode.Tag as FSObjectDTO;
             System.Collections.ArrayList FolderArrLst = tempArrlstFileFolders[0] as System.Collections.ArrayList;
 
             if (FolderArrLst.Count != 0)
@@ -1332,8 +1332,6 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                     }
                 }
             }
-          
-            ShareMain.CurrentFSParent = currentNode.Tag as FSObjectDTO;            
         }
 
         /// <summary>
@@ -2113,9 +2111,10 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                     // Retrieve_Click sets blnDeleteItem while it adds a progress row and reads it
                     // back by index. Skipping the clear during that window keeps the row from
                     // vanishing before its sub-items are captured.
-                    if (!blnDeleteItem)
+                    if (!blnDeleteItem && lstProgressReceiveStorage.IsHandleCreated)
                     {
-                        lstProgressReceiveStorage.Items.Clear();
+                        // The list belongs to the UI thread.
+                        lstProgressReceiveStorage.BeginInvoke(new MethodInvoker(lstProgressReceiveStorage.Items.Clear));
                     }
                 }
 
@@ -2220,7 +2219,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             // directly followed by the old name, with no space, and the name is changed on the DTO
             // that SearchItemInNodeCollection returned.
             FSObjectDTO DuplicateObject = SearchItemInNodeCollection();            
-            if (DuplicateObject.ObjectType == internalObjectTypes.FILE_PACKAGE)
+            if (DuplicateObject.ObjectType == FSObjectDTO.FILE)
             {
                 Storage.arrlstParameters = new System.Collections.ArrayList();
                 currentNode = tvStorage.SelectedNode;
@@ -2557,13 +2556,11 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             DialogResult dresult = frmpwd.ShowDialog();
             if (dresult == DialogResult.OK)
             {
-                // The confirmation is compared case-insensitively here, but the exact comparison
-                // below decides whether ChangePassword runs.
                 if (frmpwd.txtConfirmPassword.Text == "" || frmpwd.txtCurrentPassword.Text == "" || frmpwd.txtNewPassword.Text == "")
                 {
                     MessageBox.Show(globalizedstring.GetUIString("ZENRIVEX_UCTLSTORAGE_ADDPASSWORD_CLICK_MSG"), globalizedstring.GetUIString("ZENRIVEX_UCTLSTORAGE_CHANGEPASSWORD_CLICK_MSG_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 }
-                else if (frmpwd.txtConfirmPassword.Text.ToUpper() != frmpwd.txtNewPassword.Text.ToUpper())
+                else if (frmpwd.ConfirmPassword != frmpwd.NewPassword)
                 {
                     MessageBox.Show(globalizedstring.GetUIString("ZENRIVEX_UCTLSTORAGE_CHANGEPASSWORD_CLICK_MSG1"), globalizedstring.GetUIString("ZENRIVEX_UCTLSTORAGE_CHANGEPASSWORD_CLICK_MSG_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 }
