@@ -25,9 +25,6 @@ namespace Tests
 
         public StartupTests(ServerFixture server)
         {
-            // The shared logger is configured by the assembly that touches it first: here the test
-            // run's own Tests.dll.config, not the add-in's.
-            com.commons.logger.log.Info("StartupTests");
             this.server = server;
             shippedSettings = File.ReadAllBytes(settingsFile);
         }
