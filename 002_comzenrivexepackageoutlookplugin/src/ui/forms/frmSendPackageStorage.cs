@@ -175,14 +175,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
 
         private void btnSend_Click(object sender, EventArgs e)
         {
-            ArrayList recipients = new ArrayList();
-            foreach (string recipient in txtRecipients.Text.Split(new char[] { '\r', '\n', ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (recipient.Trim() != "")
-                {
-                    recipients.Add(recipient.Trim());
-                }
-            }
+            ArrayList recipients = frmShare.ParseRecipients(txtRecipients.Text);
 
             runtimeconfigdata configData = (runtimeconfigdata)ConfigurationManager.GetConfiguration("LCOutlookPluginConfiguration");
             if (new Storage(ref configData).SendStoragePackage(txtPackageName.Text.Trim(), recipients, txtComment.Text, Storage.arrLstSendStorage))

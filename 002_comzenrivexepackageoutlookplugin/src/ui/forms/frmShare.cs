@@ -187,19 +187,28 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         }
 
         /// <summary>
-        /// Adds or edits the share with the parameter layout ShareItem/EditShare read, then shows
-        /// the refreshed children of ShareMain.CurrentFSParent in the owner.
+        /// The e-mails of a recipients box: one per line, or separated by ';' or ','.
         /// </summary>
-        private void btnOk_Click(object sender, EventArgs e)
+        internal static ArrayList ParseRecipients(string text)
         {
             ArrayList recipients = new ArrayList();
-            foreach (string recipient in txtRecipients.Text.Split(new char[] { '\r', '\n', ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string recipient in text.Split(new char[] { '\r', '\n', ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (recipient.Trim() != "")
                 {
                     recipients.Add(recipient.Trim());
                 }
             }
+            return recipients;
+        }
+
+        /// <summary>
+        /// Adds or edits the share with the parameter layout ShareItem/EditShare read, then shows
+        /// the refreshed children of ShareMain.CurrentFSParent in the owner.
+        /// </summary>
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            ArrayList recipients = ParseRecipients(txtRecipients.Text);
 
             Storage.arrlstParameters = new ArrayList();
             Storage.arrlstParameters.Add(shareId > 0 ? shareId : ShareMain.CurrentFS.FsoId);
