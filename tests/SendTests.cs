@@ -151,6 +151,27 @@ namespace Tests
             Assert.Equal(globalizedstring.GetUIString("ZENRIVEX_IN_PROGRESS_TEXT"), queued.status);
         }
 
+        [Fact]
+        public void EachQueuedMailKeepsItsOwnAttachments()
+        {
+            packagemanager.packageList = new ArrayList();
+            runtimeconfigdata config = Config("alice-pass", runtimeconfigdata.SendToStorageOptions.ALWAYS);
+
+            // Two mails whose attachments have the same name, queued one after the other.
+            AnsweringMessageBoxes(() =>
+            {
+                foreach (string content in new[] { "CONTENT A", "CONTENT B" })
+                {
+                    string report = Path.Combine(Directory.CreateDirectory(Path.Combine(folder, content)).FullName, "report.txt");
+                    File.WriteAllText(report, content);
+                    bool cancel = false;
+                    new OutlookAppEventHelper(ref config).ItemSend(Mail("bob@example.com", content, report), ref cancel);
+                }
+            });
+
+            Assert.Equal(new[] { "CONTENT A", "CONTENT B" }, packagemanager.packageList.Cast<packagedata>().Select(x => File.ReadAllText((string)x.lstFileList[0])));
+        }
+
         [Theory]
         [InlineData("", true, "alice-pass", true, "ERROR_NO_SUB_CAPTION")]
         [InlineData("Refused", true, "wrong-pass", true, "ZENRIVEX_AUITHENTICATION_CAPTION")]
@@ -183,14 +204,20 @@ namespace Tests
             package.message = "two files";
             package.lstTo.Add("bob@example.com");
             string first = NewFile("l-first.bin", 200000), second = NewFile("l-second.txt", 10);
-            package.lstFileList.Add(first);
-            package.lstFileList.Add(second);
+            // The temp copies that ItemSend queues.
+            string queued = Directory.CreateDirectory(Path.Combine(folder, "queued")).FullName;
+            foreach (string file in new[] { first, second })
+            {
+                File.Copy(file, Path.Combine(queued, Path.GetFileName(file)));
+                package.lstFileList.Add(Path.Combine(queued, Path.GetFileName(file)));
+            }
             packagemanager.packageList = new ArrayList { package };
 
             SendViaZenriVex(Config("alice-pass", runtimeconfigdata.SendToStorageOptions.NEVER));
 
             Assert.Equal(globalizedstring.GetUIString("ZENRIVEX_COMPLETED_TEXT"), package.status);
             Assert.Equal(100, package.progressPercentage);
+            Assert.Empty(Directory.GetFiles(queued));
             AssertBobReceives(package.subject, first, second);
         }
 

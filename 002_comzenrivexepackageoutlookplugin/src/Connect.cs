@@ -442,6 +442,8 @@ namespace com.zenrivex.epackage.outlookplugin
                             {
                                 objGetPackageData.status = globalizedstring.GetUIString("ZENRIVEX_COMPLETED_TEXT");
                                 objGetPackageData.TOOLTIP_MESSAGE = globalizedstring.GetUIMessageString("SUCCESS_SEND_PACKAGE_MSG");
+                                // Sent completely, so the temp copies of its files are no longer needed.
+                                objSendPackage.DeleteFiles();
                                 objSendPackage = null;
                                 tempSend = false;
                             }

@@ -367,10 +367,12 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer.objects
                             objPakageManager.lstTo.Add(recp.Address);
                         }
                     }
-                    // Attachments are written under TEMP with their own file names. Two
-                    // attachments with the same name overwrite each other on disk, but both paths
-                    // are still queued.
+                    // Attachments are written with their own file names into a folder of this
+                    // mail's own under TEMP\ZenriVexTemp, so queued packages keep their own files.
+                    // Two attachments of one mail with the same name overwrite each other on disk,
+                    // but both paths are still queued.
                     string sFilePath = Path.Combine(Path.GetTempPath(), "ZenriVexTemp");
+                    sFilePath = Path.Combine(sFilePath, Guid.NewGuid().ToString());
                     if (!Directory.Exists(sFilePath))
                         Directory.CreateDirectory(sFilePath);
                     for (int i = 1; i <= olMailItem.Attachments.Count; i++)
