@@ -1,6 +1,6 @@
 // Stand-in for Outlook starting a COM add-in: it creates the stand-in Outlook, connects the
 // add-in as Outlook does at start-up, runs the Explorer window and disconnects the add-in when
-// that window is closed.
+// that window is closed. Like Outlook, it shows an exception thrown in an add-in window and goes on.
 using System;
 using Extensibility;
 using com.zenrivex.epackage.outlookplugin;
@@ -11,6 +11,7 @@ static class Program
     [STAThread]
     static void Main()
     {
+        System.Windows.Forms.Application.ThreadException += (sender, e) => System.Windows.Forms.MessageBox.Show(e.Exception.Message);
         Outlook.Application outlook = new Outlook.Application();
         Connect addIn = new Connect();
         Array custom = new object[0];

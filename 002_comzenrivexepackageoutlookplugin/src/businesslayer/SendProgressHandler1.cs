@@ -74,7 +74,19 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
           
             totalPercentage = percent;
             if (prog != null)
-                prog.Value = totalPercentage;
+                UpdateUI(delegate { prog.Value = percent; });
+        }
+
+        /// <summary>
+        /// The callbacks come on the transfer thread, while the bar and the status sub-item belong
+        /// to the thread that shows them, so the update is posted there.
+        /// </summary>
+        private void UpdateUI(MethodInvoker update)
+        {
+            if (prog != null && prog.InvokeRequired)
+                prog.BeginInvoke(update);
+            else
+                update();
         }
 
         public int startSendPackage(LCSendEventDTO lCSendEventDTO)
@@ -95,7 +107,8 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
             lastPercentageDone = 0;
             if (objExSubItem != null)
             {
-                objExSubItem.Text = "Sending " + lCSendEventDTO.CurrentFile + " of " + lCSendEventDTO.TotalFiles;
+                string text = "Sending " + lCSendEventDTO.CurrentFile + " of " + lCSendEventDTO.TotalFiles;
+                UpdateUI(delegate { objExSubItem.Text = text; });
             }
 
             if (isCancelled())
@@ -147,7 +160,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
             lastTotalPercentageDone = 0;
             if (objExSubItem != null)
             {
-                objExSubItem.Text = "Successfully Sent";
+                UpdateUI(delegate { objExSubItem.Text = "Successfully Sent"; });
             }
 
             if (isCancelled())

@@ -176,6 +176,12 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         private void btnSend_Click(object sender, EventArgs e)
         {
             ArrayList recipients = frmShare.ParseRecipients(txtRecipients.Text);
+            // Refused as a mail without recipients is; the form stays open.
+            if (recipients.Count == 0)
+            {
+                MessageBox.Show(globalizedstring.GetUIMessageString("ERROR_NO_RECIPIENT_MSG"), globalizedstring.GetUIMessageString("ERROR_NO_RECIPIENT_CAPTION"));
+                return;
+            }
 
             runtimeconfigdata configData = (runtimeconfigdata)ConfigurationManager.GetConfiguration("LCOutlookPluginConfiguration");
             if (new Storage(ref configData).SendStoragePackage(txtPackageName.Text.Trim(), recipients, txtComment.Text, Storage.arrLstSendStorage))

@@ -65,6 +65,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             InitializeComponent();
            
             objStorage = new Storage(ref configData);
+            // The selection kept from a previous window, or account, is not restored in this one.
+            currentNode = null;
             
             // Caps the pool at 25 worker and 25 completion-port threads. DoCheck relies on this:
             // once both available counts are back at 25, no queued upload or retrieve is running.
@@ -1938,7 +1940,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                 // in sending" until DoCheck clears the list.
                 if (objStorage.AddFile(ref objtempFileFolderStorageData.objfsFolderObjectDTO, ref objtempFileFolderStorageData.arrlstFileInfo, ref objtempFileFolderStorageData.objProgressStatus, ref objtempFileFolderStorageData.objListViewItem))
                 {
-                    ListViewPopulate(ref objtempFileFolderStorageData);
+                    // The list belongs to the UI thread, so its refill is posted there.
+                    this.BeginInvoke(new MethodInvoker(delegate { ListViewPopulate(ref objtempFileFolderStorageData); }));
                 }
                 else
                 {
@@ -1955,7 +1958,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                     // The tree refresh goes through Invoke because it changes TreeNode children.
                     // This call blocks the worker until the UI thread has finished it.
                     this.Invoke(refreshTree, new object[] { objtempFileFolderStorageData });
-                    ListViewPopulate(ref objtempFileFolderStorageData);
+                    this.BeginInvoke(new MethodInvoker(delegate { ListViewPopulate(ref objtempFileFolderStorageData); }));
                 }
                 else
                 {
@@ -1971,7 +1974,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         private void Delete_Click(object sender, EventArgs e)
         {
             // Storage.DeleteFile reads parameters as a list of DTOs to delete, then the parent
-            // DTO.
+            // DTO. The focus is read before the question, which may not give it back.
+            bool listFocused = listView1.Focused;
             if (MessageBox.Show(globalizedstring.GetUIString("ZENRIVEX_UCTLSTORAGE_DELETE_CLICK"), globalizedstring.GetUIString("ZENRIVEX_UCTSTORAGE_DELETE_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 Storage.arrlstParameters = new System.Collections.ArrayList();
@@ -1979,7 +1983,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                 // When the list has focus and a row is selected, the row's DTO is deleted, and
                 // tree children with the same text are removed too. If no row is selected, the
                 // selected tree folder is deleted.
-                if (listView1.Focused)
+                if (listFocused)
                 {
                     System.Collections.ArrayList arrlstArgument = null;
                     if (listView1.SelectedItems.Count != 0)
@@ -2467,6 +2471,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             // Both fields must be non-empty and equal. AddPassword reads parameters as folder DTO,
             // then password.
             frmPassword frmpwd = new frmPassword();
+            // Read before the dialog, which may not give the focus back.
+            bool treeFocused = tvStorage.Focused, listFocused = listView1.Focused;
             DialogResult dresult = frmpwd.ShowDialog();
             if (dresult == DialogResult.OK)
             {
@@ -2478,7 +2484,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                 else if (frmpwd.ConfirmPassword == frmpwd.Password)
                 {
                     Storage.arrlstParameters = new System.Collections.ArrayList();
-                    if (tvStorage.Focused)
+                    if (treeFocused)
                     {
                         Storage.arrlstParameters.Add(tvStorage.SelectedNode.Tag as FSObjectDTO);
                         Storage.arrlstParameters.Add(frmpwd.Password);
@@ -2494,7 +2500,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                         tvStorage.SelectedNode.Nodes.Clear();
                         tvStorage.SelectedNode = tvStorage.SelectedNode.Parent;
                     }
-                    else if (listView1.SelectedItems.Count != 0 && listView1.Focused)
+                    else if (listView1.SelectedItems.Count != 0 && listFocused)
                     {
                         if (listView1.Items.Count > 0)
                         {
@@ -2553,6 +2559,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         private void changePassword_Click(object sender, EventArgs e)
         {
             frmChangePassword frmpwd = new frmChangePassword();
+            // Read before the dialog, which may not give the focus back.
+            bool treeFocused = tvStorage.Focused;
             DialogResult dresult = frmpwd.ShowDialog();
             if (dresult == DialogResult.OK)
             {
@@ -2570,7 +2578,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                     // folder that holds the protected one.
                     currentNode = tvStorage.SelectedNode.Parent;
                     Storage.arrlstParameters = new System.Collections.ArrayList();
-                    if (tvStorage.Focused)
+                    if (treeFocused)
                     {
                         Storage.arrlstParameters.Add(tvStorage.SelectedNode.Tag as FSObjectDTO);
                     }
@@ -2643,6 +2651,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         private void removePassword_Click(object sender, EventArgs e)
         {
             frmremovePassword frmremovePWD = new frmremovePassword();
+            // Read before the dialog, which may not give the focus back.
+            bool treeFocused = tvStorage.Focused;
             DialogResult dresult = frmremovePWD.ShowDialog();
             if (dresult == DialogResult.OK)
             {
@@ -2657,7 +2667,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                     frmremovePWD.errorProvider1.Dispose();
                     currentNode = tvStorage.SelectedNode.Parent;
                     Storage.arrlstParameters = new System.Collections.ArrayList();
-                    if (tvStorage.Focused)
+                    if (treeFocused)
                     {
                         Storage.arrlstParameters.Add(tvStorage.SelectedNode.Tag as FSObjectDTO);
                     }
@@ -2809,6 +2819,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         private void Retrieve_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog fbd = new FolderBrowserDialog();
+            // Read before the dialog, which may not give the focus back.
+            bool treeFocused = tvStorage.Focused;
             if (fbd.ShowDialog() == DialogResult.OK)
             {
                 AddProgressBar();
@@ -2819,7 +2831,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                 lstProgressReceiveStorage.Items[lstProgressReceiveStorage.Items.Count - 1].SubItems[0].Text = "Receving";
                 tempReteriveStorageData objtempReteriveStorageData = new tempReteriveStorageData();
                 objtempReteriveStorageData.objFolderOrFile = new System.Collections.ArrayList();
-                if (tvStorage.Focused)
+                if (treeFocused)
                 {
                     objtempReteriveStorageData.objFolderOrFile.Add(tvStorage.SelectedNode.Tag as FSObjectDTO);
                 }
