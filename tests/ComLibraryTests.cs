@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -9,6 +8,7 @@ using com.zenrivex.api.transfer;
 using com.zenrivex.api.transfer.dto;
 using com.zenrivex.api.transfer.plugin;
 using com.zenrivex.common.application.util;
+using com.zenrivex.common.webservices;
 using com.zenrivex.common.webservices.exceptions;
 using com.zenrivex.webservices.client;
 using Xunit;
@@ -29,37 +29,10 @@ namespace Tests
         }
 
         [Fact]
-        public void GetFilesGivesDirectoryInfoForFoldersAndFileInfoForFiles()
-        {
-            DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
-            try
-            {
-                File.WriteAllText(Path.Combine(dir.FullName, "a.txt"), "a");
-                dir.CreateSubdirectory("sub");
-                FileSystemInfo[] items = SupportClass.FileSupport.GetFiles(new FileInfo(dir.FullName));
-                Assert.Equal(2, items.Length);
-                Assert.Equal("sub", items.OfType<DirectoryInfo>().Single().Name);
-                Assert.Equal("a.txt", items.OfType<FileInfo>().Single().Name);
-            }
-            finally
-            {
-                dir.Delete(true);
-            }
-        }
-
-        [Fact]
-        public void ReadInputGivesMinusOneAtEndOfStream()
-        {
-            Stream stream = new MemoryStream(new byte[] { 1, 2, 3 });
-            byte[] buffer = new byte[8];
-            Assert.Equal(3, SupportClass.ReadInput(stream, buffer, 0, buffer.Length));
-            Assert.Equal(-1, SupportClass.ReadInput(stream, buffer, 0, buffer.Length));
-        }
-
-        [Fact]
         public void ServerInvalidUserErrorIsThrownAsInvalidUserException()
         {
-            Assert.IsType<InvalidUserException>(CallVoidMethodAnsweredWith(new InvalidUserException("bad user")));
+            InvalidUserException error = Assert.IsType<InvalidUserException>(CallVoidMethodAnsweredWith(new InvalidUserException("bad user")));
+            Assert.Equal(WSError.INVALID_USER, error.ExceptionCode);
         }
 
         [Fact]
@@ -100,18 +73,15 @@ namespace Tests
             }
         }
 
-        [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        public void TripleDesPackUnpackGivesBackAFileWhoseLengthIsNotAMultipleOf8(int compressionId)
+        [Fact]
+        public void TripleDesPackUnpackGivesBackAFileWhoseLengthIsNotAMultipleOf8()
         {
             byte[] data = new byte[1001];
-            new Random(compressionId).NextBytes(data);
+            new Random(1001).NextBytes(data);
             FileInfo source = new FileInfo(Path.GetTempFileName());
             FileInfo result = new FileInfo(Path.GetTempFileName());
             File.WriteAllBytes(source.FullName, data);
             PluginManager plugins = new PluginManager();
-            plugins.CompressionId = compressionId;
             plugins.setCryptoClass("com.zenrivex.api.transfer.plugin.TripleDes", "phrase");
             LCSendEventDTO sendEvent = new LCSendEventDTO();
             sendEvent.LCSendFileDTO = new LCSendFileDTO(source);

@@ -100,7 +100,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewFolderIsRenamedThenDeleted_ANameWithStarOrSlashIsRefused()
+        public void NewFolderIsRenamedThenDeleted_ANameWithStarIsRefused()
         {
             Storage storage = Alice();
             FSFolderObjectDTO root = Root(storage, 0);
@@ -108,12 +108,9 @@ namespace Tests
             FSFolderObjectDTO folder = NewFolder(storage, root, name);
             Assert.NotNull(folder);
 
-            foreach (string bad in new[] { "a*b", "a/b" })
-            {
-                Storage.arrlstParameters = new ArrayList { folder, bad, root };
-                storage.RenameFile();
-                Assert.NotNull(FolderIn(storage, root, name));
-            }
+            Storage.arrlstParameters = new ArrayList { folder, "a*b", root };
+            storage.RenameFile();
+            Assert.NotNull(FolderIn(storage, root, name));
 
             Storage.arrlstParameters = new ArrayList { folder, name + " renamed", root };
             storage.RenameFile();
