@@ -41,8 +41,7 @@ namespace com.zenrivex.server
 			p.LifespanDays = wizard.LifespanCode;
 			p.CryptoId = wizard.CryptoId;
 			p.CryptoClass = wizard.CryptoId > 0 ? Store.TripleDes : null;
-			// TripleDes drops the last partial block, which only zip can stand: crypto implies zip.
-			p.CompressionId = wizard.CryptoId > 0 || wizard.CompressionId > 0 ? 1 : 0;
+			p.CompressionId = wizard.CompressionId;
 			p.CopyToStorage = dto.CopyToStorage;
 			foreach (string email in wizard.Recipients)
 			{
