@@ -298,8 +298,7 @@ namespace com.zenrivex.server
 
 		public bool updateRecipientFile(long packageItemId, long recipientId, string tmpFileName)
 		{
-			store.RecipientFile(store.RecipientById(recipientId), packageItemId).TmpFileName = tmpFileName;
-			return true;
+			return addRecipientFile(packageItemId, recipientId, tmpFileName);
 		}
 
 		public bool markRecipientItemDownloading(long packageItemId, long recipientId)
