@@ -126,10 +126,11 @@ namespace com.zenrivex.server
 				if (f.Parent == null)
 					throw new WSException("\"" + f.Name + "\" cannot be renamed.");
 				store.WritableFolder(user, f.Id).Name = newObjectName;
+				return new ArrayList { FolderDTO(user, f) };
 			}
-			else
-				store.WritableFile(user, fsObject.FsoId).Name = newObjectName;
-			return new ArrayList();
+			StoredFile file = store.WritableFile(user, fsObject.FsoId);
+			file.Name = newObjectName;
+			return new ArrayList { FileDTO(user, file) };
 		}
 
 		public void deleteFSObjects(AuthDTO auth, ArrayList fsObjects)
@@ -150,11 +151,12 @@ namespace com.zenrivex.server
 		}
 
 		/// <summary>Copies files into the folder under the names the DTOs carry; the copies refer to
-		/// the same listener files.</summary>
+		/// the same listener files. Returns the copies.</summary>
 		public ArrayList copyFSObjects(AuthDTO auth, FSFolderObjectDTO parentFolder, ArrayList fsObjects)
 		{
 			Account user = store.Authenticate(auth);
 			Folder parent = store.WritableFolder(user, parentFolder.FolderId);
+			ArrayList copies = new ArrayList();
 			foreach (FSFileObjectDTO o in fsObjects.OfType<FSFileObjectDTO>())
 			{
 				StoredFile source = store.ReadableFile(user, o.FsoId);
@@ -162,8 +164,9 @@ namespace com.zenrivex.server
 				StoredFile copy = source.Copy();
 				copy.Name = o.FileName;
 				store.Publish(store.AddFile(parent, copy));
+				copies.Add(FileDTO(user, copy));
 			}
-			return new ArrayList();
+			return copies;
 		}
 
 		public void checkAvailableSpace(AuthDTO auth, FSFolderObjectDTO parentFolder, long transferSize)
@@ -497,8 +500,10 @@ namespace com.zenrivex.server
 		/// <summary>The old password was checked by validateFolderPassword beforehand.</summary>
 		public ArrayList changeFolderPassword(AuthDTO auth, long folderId, string password)
 		{
-			store.OwnFolder(store.Authenticate(auth), folderId).Password = password;
-			return new ArrayList();
+			Account user = store.Authenticate(auth);
+			Folder f = store.OwnFolder(user, folderId);
+			f.Password = password;
+			return new ArrayList { FolderDTO(user, f) };
 		}
 
 		public bool removeFolderPassword(AuthDTO auth, long folderId, string password)
