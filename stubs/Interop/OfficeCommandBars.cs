@@ -12,11 +12,7 @@ namespace Microsoft.Office.Core
 
     public enum MsoBarPosition
     {
-        msoBarLeft = 0,
-        msoBarTop = 1,
-        msoBarRight = 2,
-        msoBarBottom = 3,
-        msoBarFloating = 4
+        msoBarTop = 1
     }
 
     public enum MsoButtonStyle
@@ -121,12 +117,6 @@ namespace Microsoft.Office.Core
         }
 
         public string Tag { get; set; }
-
-        public bool Visible
-        {
-            get { return Item.Available; }
-            set { Item.Available = value; }
-        }
 
         public bool BeginGroup
         {

@@ -16,7 +16,6 @@ namespace Microsoft.Office.Interop.Outlook
     public enum OlDefaultFolders
     {
         olFolderDeletedItems = 3,
-        olFolderOutbox = 4,
         olFolderSentMail = 5,
         olFolderInbox = 6,
         olFolderDrafts = 16
@@ -25,8 +24,7 @@ namespace Microsoft.Office.Interop.Outlook
     public enum OlInspectorClose
     {
         olSave = 0,
-        olDiscard = 1,
-        olPromptForSave = 2
+        olDiscard = 1
     }
 
     public enum OlItemType
@@ -317,11 +315,6 @@ namespace Microsoft.Office.Interop.Outlook
         private ArrayList list = new ArrayList();
 
         public event InspectorsEvents_NewInspectorEventHandler NewInspector;
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
 
         internal void Add(Inspector inspector)
         {

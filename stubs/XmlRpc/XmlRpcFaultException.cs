@@ -5,19 +5,12 @@ namespace CookComputing.XmlRpc
 {
 	public class XmlRpcFaultException : Exception
 	{
-		private int faultCode;
 		private string faultString;
 
 		public XmlRpcFaultException(int faultCode, string faultString)
 			: base("Server returned a fault exception: [" + faultCode + "] " + faultString)
 		{
-			this.faultCode = faultCode;
 			this.faultString = faultString;
-		}
-
-		public int FaultCode
-		{
-			get { return faultCode; }
 		}
 
 		public string FaultString

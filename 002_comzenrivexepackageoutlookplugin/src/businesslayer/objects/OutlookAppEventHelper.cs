@@ -21,7 +21,6 @@ using Microsoft.Office.Core;
 using Redemption;
 using com.zenrivex.epackage.outlookplugin.ui.forms;
 using Microsoft.Win32;
-using EXControls;
 
 using System.Runtime.InteropServices;
 using System.Reflection;
