@@ -270,7 +270,10 @@ namespace com.zenrivex.epackage.outlookplugin
             applicationObject = null;
             // The toolbar is gone on a second call (the last Explorer's close, then
             // OnBeginShutdown).
-            zenriVexToolBar?.Delete();
+            if (zenriVexToolBar != null)
+            {
+                zenriVexToolBar.Delete();
+            }
             zenriVexToolBar = null;
             configData = null;
             // Forces collection so released COM wrappers are finalized now instead of keeping
