@@ -100,6 +100,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DuplicatedFileIsListedBesideTheOriginal()
+        {
+            Storage storage = Alice();
+            FSFolderObjectDTO folder = NewFolder(storage, Root(storage, 0), "Dup " + Guid.NewGuid().ToString("N"));
+            Assert.True(Upload(storage, folder, LocalFile("data.bin", 3000)));
+
+            // As Duplicate_Click: the DTO renamed "Copy of" + its name, then [files, folder].
+            FSFileObjectDTO file = FileIn(storage, folder, "data.bin");
+            file.FileName = "Copy of" + file.FileName;
+            Storage.arrlstParameters = new ArrayList { new ArrayList { file }, folder };
+            storage.DuplicateItem();
+
+            Assert.NotNull(FileIn(storage, folder, "data.bin"));
+            Assert.Equal(3000, FileIn(storage, folder, "Copy ofdata.bin").FileSize);
+        }
+
+        [Fact]
         public void NewFolderIsRenamedThenDeleted_ANameWithStarIsRefused()
         {
             Storage storage = Alice();
@@ -148,6 +165,31 @@ namespace Tests
         }
 
         [Fact]
+        public void EditedShareTakesItsNewNameAndDropsARemovedParticipant()
+        {
+            Storage alice = Alice();
+            FSFolderObjectDTO root = Root(alice, 0);
+            string name = "Edited " + Guid.NewGuid().ToString("N");
+            FSFolderObjectDTO folder = NewFolder(alice, root, name);
+            Storage.arrlstParameters = new ArrayList { folder.FsoId, "Team", true, new ArrayList { "bob@example.com" }, root };
+            alice.ShareItem();
+
+            // As frmShare.populate reads the share and its OK button edits it:
+            // [shareId, name, writable, recipients, parent].
+            Storage.arrlstParameters = new ArrayList { FolderIn(alice, root, name).ShareId };
+            alice.GetShare();
+            long shareId = alice.share.ShareId;
+            Storage.arrlstParameters = new ArrayList { shareId, "Team renamed", false, new ArrayList { "carol@example.com" }, root };
+            alice.EditShare();
+
+            Storage bob = StorageOf("bob@example.com", "bob-pass");
+            Assert.Null(FolderIn(bob, Root(bob, 1), name));
+            Storage.arrlstParameters = new ArrayList { shareId };
+            alice.GetShare();
+            Assert.Equal("Team renamed", alice.share.Name);
+        }
+
+        [Fact]
         public void FolderPasswordIsAddedValidatedAndRemoved()
         {
             Storage storage = Alice();
@@ -170,6 +212,45 @@ namespace Tests
             Storage.arrlstParameters = new ArrayList { folder, "secret" };
             Assert.True(storage.RemovePassword());
             Assert.False(FolderIn(storage, root, name).ProtectedFolder);
+        }
+
+        [Fact]
+        public void ChangedFolderPasswordReplacesTheOldOne()
+        {
+            Storage storage = Alice();
+            FSFolderObjectDTO folder = NewFolder(storage, Root(storage, 0), "Change " + Guid.NewGuid().ToString("N"));
+            Storage.arrlstParameters = new ArrayList { folder, "old" };
+            storage.AddPassword();
+
+            // As changePassword_Click: [folder, current password, new password].
+            Storage.arrlstParameters = new ArrayList { folder, "old", "new" };
+            Assert.True(storage.ChangePassword());
+
+            Storage.arrlstParameters = new ArrayList { folder, "old" };
+            Assert.False(storage.ValidatePassword());
+            Storage.arrlstParameters = new ArrayList { folder, "new" };
+            Assert.True(storage.ValidatePassword());
+        }
+
+        [Fact]
+        public void ProtectedFolderIsListedWithItsUnlockPassword()
+        {
+            Storage storage = Alice();
+            FSFolderObjectDTO root = Root(storage, 0);
+            string name = "Protected " + Guid.NewGuid().ToString("N");
+            FSFolderObjectDTO folder = NewFolder(storage, root, name);
+            Assert.True(Upload(storage, folder, LocalFile("inside.bin", 500)));
+            Storage.arrlstParameters = new ArrayList { folder, "secret" };
+            storage.AddPassword();
+
+            // As btnUnlock_Click keeps the password under the folder's name.
+            Storage.ProtectedFolderPassword unlock = new Storage.ProtectedFolderPassword();
+            unlock.NodeName = name;
+            unlock.NodePassword = "secret";
+            unlock.status = 1;
+            storage.PasswordList.Add(unlock);
+
+            Assert.NotNull(FileIn(storage, FolderIn(storage, root, name), "inside.bin"));
         }
 
         [Fact]
