@@ -3,10 +3,13 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using com.zenrivex.api.transfer;
 using com.zenrivex.api.transfer.dto;
 using com.zenrivex.api.transfer.exception;
+using com.zenrivex.common.entity.fsobject.dto;
 using com.zenrivex.common.entity.product.dto;
 using com.zenrivex.epackage.outlookplugin.config;
 using com.zenrivex.epackage.outlookplugin.ui.forms;
@@ -43,11 +46,11 @@ namespace Tests
             return inbox.Cast<LCInboxDTO>().SingleOrDefault(x => x.TransactionId == transactionId);
         }
 
-        /// <summary>As uctlInbox downloads a row: its progress bar, status sub-item and row.</summary>
-        static bool Retrieve(object receivePackage, string transactionId, string target, string phrase, ProgressBar bar, ListViewItem row)
+        /// <summary>As uctlInbox downloads a row, or receives it to storage: its progress bar, status sub-item and row.</summary>
+        static bool Retrieve(object receivePackage, bool toStorage, string transactionId, string target, string phrase, ProgressBar bar, ListViewItem row)
         {
             MethodInfo retrieve = ReceivePackageType.GetMethod("RetrievePackage", new[] { typeof(bool), typeof(string), typeof(string), typeof(string), typeof(ProgressBar).MakeByRefType(), typeof(ListViewItem.ListViewSubItem).MakeByRefType(), typeof(ListViewItem).MakeByRefType(), typeof(Form) });
-            return (bool) retrieve.Invoke(receivePackage, new object[] { false, transactionId, target, phrase, bar, row.SubItems[0], row, null });
+            return (bool) retrieve.Invoke(receivePackage, new object[] { toStorage, transactionId, target, phrase, bar, row.SubItems[0], row, null });
         }
 
         string NewFolder(string name)
@@ -83,7 +86,7 @@ namespace Tests
             string target = NewFolder("receive");
             ProgressBar bar = new ProgressBar();
             ListViewItem row = new ListViewItem(Enumerable.Repeat("", 11).ToArray());
-            Assert.True(Retrieve(bob, transactionId, target, "", bar, row));
+            Assert.True(Retrieve(bob, false, transactionId, target, "", bar, row));
             Assert.Equal(big, File.ReadAllBytes(Path.Combine(target, "big.bin")));
             Assert.Equal("hello bob", File.ReadAllText(Path.Combine(target, "note.txt")));
             Assert.Equal(100, bar.Value);
@@ -118,8 +121,48 @@ namespace Tests
             Assert.Throws<LCInvalidPassPhraseException>(() => api.receive(transactionId, target, "wrong"));
             Assert.Empty(Directory.GetFiles(target));
 
-            Assert.True(Retrieve(bob, transactionId, target, "open sesame", new ProgressBar(), new ListViewItem(Enumerable.Repeat("", 11).ToArray())));
+            Assert.True(Retrieve(bob, false, transactionId, target, "open sesame", new ProgressBar(), new ListViewItem(Enumerable.Repeat("", 11).ToArray())));
             Assert.Equal("hello bob", File.ReadAllText(Path.Combine(target, "note.txt")));
+        }
+
+        [Fact]
+        public void ReceiveToStoragePutsThePackageFileInBobsStorage()
+        {
+            string source = NewFolder("send");
+            string name = "stored-" + Guid.NewGuid().ToString("N") + ".bin";
+            File.WriteAllBytes(Path.Combine(source, name), new byte[5003]);
+            string transactionId = AliceSendsToBob("", Path.Combine(source, name));
+
+            // As ReceiveToStorage_Click: no target folder.
+            Assert.True(Retrieve(BobsReceivePackage(), true, transactionId, "", "", new ProgressBar(), new ListViewItem(Enumerable.Repeat("", 11).ToArray())));
+
+            LCTransferAPI bob = new LCTransferAPI(fixture.Url, "bob@example.com", "bob-pass", "ORG-1", null, null, "", 0, new ProductVersionDTO(7, "3.6.1"));
+            ArrayList files = (ArrayList) bob.getFolderContents((FSFolderObjectDTO) bob.StorageRoots[0])[1];
+            Assert.Equal(5003, files.Cast<FSFileObjectDTO>().Single(x => x.FileName == name).FileSize);
+        }
+
+        [Fact]
+        public void CancelStopsTheRunningDownload()
+        {
+            string source = NewFolder("send");
+            byte[] big = new byte[1000003];
+            new Random(1).NextBytes(big);
+            File.WriteAllBytes(Path.Combine(source, "big.bin"), big);
+            string transactionId = AliceSendsToBob("", Path.Combine(source, "big.bin"));
+            object bob = BobsReceivePackage();
+            string target = NewFolder("receive");
+            ListViewItem row = new ListViewItem(Enumerable.Repeat("", 11).ToArray());
+
+            // As Cancel_Click, on the handler of the download running on another thread.
+            Task<bool> download = Task.Run(() => Retrieve(bob, false, transactionId, target, "", new ProgressBar(), row));
+            FieldInfo running = ReceivePackageType.GetField("recvHandler", BindingFlags.NonPublic | BindingFlags.Static);
+            object handler = null;
+            Assert.True(SpinWait.SpinUntil(() => (handler = running.GetValue(null)) != null, 10000));
+            handler.GetType().GetMethod("setCancelled").Invoke(handler, new object[] { true });
+
+            Assert.True(download.Wait(60000));
+            Assert.False(download.Result);
+            Assert.Equal("true", row.SubItems[10].Text);
         }
 
         [Fact]
