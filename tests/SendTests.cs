@@ -243,5 +243,22 @@ namespace Tests
             Assert.DoesNotContain(outbox.GetPartialPKG().Cast<LCOutboxDTO>(), x => x.TransactionId == partial.TransactionId);
             AssertBobReceives(package.subject, first, second);
         }
+
+        [Fact]
+        public void DeletedPartlySentPackageLeavesTheOutbox()
+        {
+            runtimeconfigdata config = Config("alice-pass", runtimeconfigdata.SendToStorageOptions.NEVER);
+            LCTransferAPI alice = new LCTransferAPI(fixture.Url, "alice@example.com", "alice-pass", "ORG-1", null, null, "", 0, new ProductVersionDTO(7, "3.6.1"));
+            LCSendPackageDTO dto = new LCSendPackageDTO("Deleted " + Guid.NewGuid().ToString("N"), "delete me", 5, "", 1, 1, false);
+            dto.Files = new ArrayList { new FileInfo(NewFile("d-only.bin", 100)) };
+            dto.addRecipient("bob@example.com");
+            alice.createPkg(dto);
+
+            // As the Sending Status window's delete button, with the package id read at start-up.
+            sendpackage outbox = new sendpackage(ref config);
+            LCOutboxDTO partial = outbox.GetPartialPKG().Cast<LCOutboxDTO>().Single(x => x.PackageName == dto.Name);
+            Assert.True(outbox.DeletePartialPackage(partial.PackageId));
+            Assert.DoesNotContain(outbox.GetPartialPKG().Cast<LCOutboxDTO>(), x => x.TransactionId == partial.TransactionId);
+        }
     }
 }
