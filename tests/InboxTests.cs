@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using com.zenrivex.api.transfer;
 using com.zenrivex.api.transfer.dto;
@@ -154,14 +153,16 @@ namespace Tests
             ListViewItem row = new ListViewItem(Enumerable.Repeat("", 11).ToArray());
 
             // As Cancel_Click, on the handler of the download running on another thread.
-            Task<bool> download = Task.Run(() => Retrieve(bob, false, transactionId, target, "", new ProgressBar(), row));
+            bool received = true;
+            Thread download = new Thread(() => received = Retrieve(bob, false, transactionId, target, "", new ProgressBar(), row));
+            download.Start();
             FieldInfo running = ReceivePackageType.GetField("recvHandler", BindingFlags.NonPublic | BindingFlags.Static);
             object handler = null;
             Assert.True(SpinWait.SpinUntil(() => (handler = running.GetValue(null)) != null, 10000));
             handler.GetType().GetMethod("setCancelled").Invoke(handler, new object[] { true });
 
-            Assert.True(download.Wait(60000));
-            Assert.False(download.Result);
+            Assert.True(download.Join(60000));
+            Assert.False(received);
             Assert.Equal("true", row.SubItems[10].Text);
         }
 
