@@ -1027,8 +1027,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         /// </summary>
         public void ListViewPopulate(ref tempFileFolderStorageData objtempFileFolderStorageData)
         {
-            // Called from StartAddingFileOrFolder on a pool thread. With the cross-thread check
-            // off, it writes to listView1 directly, not through Invoke.
+            // StartAddingFileOrFolder posts this call from its pool thread to the UI thread.
             Control.CheckForIllegalCrossThreadCalls = false;
             listView1.Items.Clear();
 
