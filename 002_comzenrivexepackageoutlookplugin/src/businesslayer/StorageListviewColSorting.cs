@@ -31,6 +31,21 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
             ObjectCompare = new CaseInsensitiveComparer();
         }
 
+        private static double SizeInBytes(string text, double previous)
+        {
+            if (text.EndsWith("bytes"))
+                previous = Convert.ToDouble(text.Substring(0, text.Length - 5));
+            if (text.EndsWith("KB"))
+                previous = Convert.ToDouble(text.Substring(0, text.Length - 2)) * 1024;
+            if (text.EndsWith("MB"))
+                previous = Convert.ToDouble(text.Substring(0, text.Length - 2)) * 1024 * 1024;
+            if (text.EndsWith("GB"))
+                previous = Convert.ToDouble(text.Substring(0, text.Length - 2)) * 1024 * 1024 * 1024;
+            if (text == "")
+                previous = 0;
+            return previous;
+        }
+
         /// <summary>
         /// Returns 0 for any case not handled below, so such pairs keep no defined relative order.
         /// </summary>
@@ -47,10 +62,11 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
                 // other or others.
                 if (listItem.ImageIndex != 4 & listItem1.ImageIndex != 4)
                 {
-                    // Here Str1 and Str2 are not recomputed; the sizes parsed by the last
-                    // FirstTime comparison are reused.
+                    // Here Str1 and Str2 are parsed from the size column of both items.
                     if (ColumnToSort == 1)
                     {
+                        Str1 = SizeInBytes(listItem.SubItems[ColumnToSort].Text, Str1);
+                        Str2 = SizeInBytes(listItem1.SubItems[ColumnToSort].Text, Str2);
                         compareResult = ObjectCompare.Compare(Str1, Str2);
                         if (OrderOfSort == SortOrder.Ascending)
                             return compareResult;
@@ -91,8 +107,8 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
             }
             else
             {
-                // Only the left item is checked for image 4; the right item may have any image.
-                if (FirstTime && listItem.ImageIndex == 4)
+                // Both items are checked for image 4.
+                if (FirstTime && listItem.ImageIndex == 4 && listItem1.ImageIndex == 4)
                 {
 
                     if (ColumnToSort == 0)
