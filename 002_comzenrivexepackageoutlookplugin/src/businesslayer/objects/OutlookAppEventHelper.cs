@@ -401,14 +401,17 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer.objects
                     log.Error(e);
                     MessageBox.Show(globalizedstring.GetUIMessageString("ERROR_SEND_PACKAGE_ERROR_MSG"),globalizedstring.GetUIMessageString("ERROR_SEND_PACKAGE_ERROR_CAPTION"));
                     sendSuccessful = false;
+                    return;
                 }
                 finally
                 {
                     GC.Collect();
                 }
                 // ItemSend returns without waiting for Close. Close works on the olMailItem and
-                // rMailItem still held in the fields.
-                Thread thread = new Thread(new ThreadStart(Close));
+                // rMailItem captured here for this send.
+                Outlook.MailItem mailToClose = olMailItem;
+                Redemption.SafeMailItem safeMailToClose = rMailItem;
+                Thread thread = new Thread(delegate() { Close(mailToClose, safeMailToClose); });
                 thread.Start();
                 
             }
@@ -418,13 +421,14 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer.objects
         /// Copies the mail into the dedicated sent folder, then discards and deletes the draft. A
         /// failed copy is logged and the draft is still removed.
         /// </summary>
-        private void Close()
+        private void Close(Outlook.MailItem olMailItem, Redemption.SafeMailItem rMailItem)
         {
             try
             {
                 // Created on first use and reused by later sends on the same helper.
+                lcfolderhelper folderHelper = this.folderHelper;
                 if (folderHelper == null)
-                    folderHelper = new lcfolderhelper(olNS, ref configData);
+                    this.folderHelper = folderHelper = new lcfolderhelper(olNS, ref configData);
                 Outlook.MAPIFolder SentItemfolder = folderHelper.LCSentItemsFolder;
                 Redemption.RDOSessionClass rdoSession = new Redemption.RDOSessionClass();
                 // The third argument is false, so no profile dialog is shown.
