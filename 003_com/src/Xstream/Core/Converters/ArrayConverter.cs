@@ -70,13 +70,17 @@ namespace Xstream.Core.Converters
 			}
 			else
 			{
-				// The element type comes from the first child only. Each child is then converted
+				// The element type comes from the first child only, or from the array type when
+				// there are no children. Each child is then converted
 				// with its own type, so SetValue throws if a later item does not fit.
 				int len = xml.ChildNodes.Count;
 				XmlNode kid = xml.FirstChild;
 				Type itemType = null;
-				IConverter converter = context.GetConverter( kid, ref itemType );
+				IConverter converter = kid != null ? context.GetConverter( kid, ref itemType ) : null;
+				if ( itemType == null )
+					itemType = ( type != null && type.IsArray ) ? type.GetElementType() : typeof( Object );
 				array = Array.CreateInstance( itemType, len );
+				context.Stack( array );
 				int index = 0;
 				Type kidType;
 				IConverter kidConverter;
