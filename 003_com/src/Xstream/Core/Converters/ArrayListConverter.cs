@@ -77,6 +77,7 @@ namespace Xstream.Core.Converters
 
 				// The type must derive from ArrayList and have a parameterless constructor.
 				arrayList = Activator.CreateInstance( type ) as ArrayList;
+				context.Stack( arrayList );
 				foreach(XmlNode node in xml.ChildNodes)
 				{
 					itemType = null;
