@@ -51,11 +51,13 @@ namespace Xstream.Core.Converters
             }
         }
 
-        /// <summary>  <p>Returns a char array from its xml representation.</p>
+        /// <summary>  <p>Returns a char or char array from its xml representation.</p>
         /// 
         /// </summary>
         public System.Object FromXml(System.Object parent, FieldInfo field, System.Type type,System.Xml.XmlNode xml, MarshalContext context)
         {
+            if (__type.Equals(type))
+                return xml.InnerText[0];
             return xml.InnerText.ToCharArray();
         }
     }
