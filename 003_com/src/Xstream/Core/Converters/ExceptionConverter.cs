@@ -34,6 +34,14 @@ namespace Xstream.Core.Converters
             BindingFlags.Public |
             BindingFlags.Instance;
 
+        private static FieldInfo[] GetAllFields(Type type)
+        {
+            ArrayList list = new ArrayList();
+            for (Type t = type; t != null; t = t.BaseType)
+                list.AddRange(t.GetFields(__flags | BindingFlags.DeclaredOnly));
+            return (FieldInfo[])list.ToArray(typeof(FieldInfo));
+        }
+
         /// <summary>
         /// Register this converter with a MarshalContext.
         /// </summary>
@@ -159,14 +167,15 @@ namespace Xstream.Core.Converters
                 // The object is stacked before its children are read, mirroring ToXml, so that
                 // nested refs back to it resolve.
                 context.Stack(obj);
-                FieldInfo[] fields = type.GetFields(__flags);
+                FieldInfo[] fields = GetAllFields(type);
 
                 Hashtable fieldHashTable;
                 fieldHashTable = new Hashtable(fields.Length);
                 foreach (FieldInfo tmp in fields)
                 {
                     FieldInfo int_field = tmp;
-                    fieldHashTable[int_field.Name] = int_field;
+                    if (!fieldHashTable.ContainsKey(int_field.Name))
+                        fieldHashTable[int_field.Name] = int_field;
                 }
 
                 // The cast throws InvalidCastException if the constructed or reused object is not
