@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using System.Xml;
 
@@ -24,13 +25,13 @@ namespace Xstream.Core.Converters
 		public void  ToXml(System.Object value, FieldInfo field, XmlTextWriter xml, MarshalContext context)
 		{
 			context.WriteStartTag(__type, field, xml);
-			xml.WriteString(value.ToString());
+			xml.WriteString(((float)value).ToString("R", CultureInfo.InvariantCulture));
 			context.WriteEndTag(__type, field, xml);
 		}
 		
 		public System.Object FromXml(System.Object parent, FieldInfo field, System.Type type, XmlNode xml, MarshalContext context)
 		{
-			return float.Parse(xml.InnerText);
+			return float.Parse(xml.InnerText, CultureInfo.InvariantCulture);
 		}
 	}
 }
