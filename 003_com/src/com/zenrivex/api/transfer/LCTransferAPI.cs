@@ -70,6 +70,9 @@ namespace com.zenrivex.api.transfer
 		/// <summary>Cache of the listeners used by storage, keyed by server id</summary>
 		private Hashtable storageListener;
 
+		/// <summary>The scheduled transfer whose items are currently being added</summary>
+		private ScheduledTransferDTO currentScheduledTransfer;
+
         /// <summary> Retrieve users packages </summary>
         /// <returns> An ArrayList of UserPackageDTO's
         /// </returns>
@@ -747,6 +750,7 @@ namespace com.zenrivex.api.transfer
 							{
 								filePath = tempDirectory + System.IO.Path.DirectorySeparatorChar + pkgItemDTO.TmpFileName;
 								System.IO.FileInfo tempFile = new System.IO.FileInfo(filePath);
+								checkWithinDirectory(tempDirectory, tempFile.FullName);
 								// ...If the file exists...
 								if (System.IO.File.Exists(tempFile.FullName) || System.IO.Directory.Exists(tempFile.FullName))
 								{
@@ -1575,6 +1579,7 @@ namespace com.zenrivex.api.transfer
 					{
 						System.String filePath = tempDirectory + System.IO.Path.DirectorySeparatorChar + fileDTO.TransferItemDTO.LocalFileName;
 						System.IO.FileInfo tempFile = new System.IO.FileInfo(filePath);
+						checkWithinDirectory(tempDirectory, tempFile.FullName);
 						// Use the existing temp file if there is one
 						if (System.IO.File.Exists(tempFile.FullName) || System.IO.Directory.Exists(tempFile.FullName))
 						{
@@ -3195,6 +3200,7 @@ namespace com.zenrivex.api.transfer
 				return ;
 			}
 			
+			currentScheduledTransfer = scheduledTransfer;
 			long[] metaData = getMetaData(items, checkTransferSize);
 			
 			if (checkTransferSize)
@@ -3271,13 +3277,13 @@ namespace com.zenrivex.api.transfer
 					System.IO.FileSystemInfo[] tempFiles = new System.IO.FileInfo[TRANSFER_BLOCK_SIZE > items.Length - i?items.Length - i:TRANSFER_BLOCK_SIZE];
 					System.Array.Copy(items, i, tempFiles, 0, TRANSFER_BLOCK_SIZE > items.Length - i?items.Length - i:TRANSFER_BLOCK_SIZE);
 					
-					storageTransferDTO.TransferId = wsUtility.addScheduledTransferObjects(parentFolder, storageTransferDTO.TransferId, createFSObjectArray(tempFiles), storageTransferDTO.TransferId);
+					storageTransferDTO.TransferId = wsUtility.addScheduledTransferObjects(parentFolder, currentScheduledTransfer.TransferId, createFSObjectArray(tempFiles), storageTransferDTO.TransferId);
 				}
 			}
 			else
 			{
 				// all files can fit into one package
-				storageTransferDTO.TransferId = wsUtility.addScheduledTransferObjects(parentFolder, storageTransferDTO.TransferId, createFSObjectArray(items), storageTransferDTO.TransferId);
+				storageTransferDTO.TransferId = wsUtility.addScheduledTransferObjects(parentFolder, currentScheduledTransfer.TransferId, createFSObjectArray(items), storageTransferDTO.TransferId);
 			}
 		}
 		
