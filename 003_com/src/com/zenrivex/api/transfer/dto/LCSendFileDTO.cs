@@ -198,6 +198,10 @@ namespace com.zenrivex.api.transfer.dto
 				throw new com.zenrivex.api.transfer.exception.LCFileNotFoundException("Unable to locate file \"" + filePath + "\"");
 			}
 			this.fileSize = SupportClass.FileLength(file);
+			if (this.fileSize > 0)
+			{
+				this.fileSizeKB = (long) ((double) this.fileSize / 1024); // in KB
+			}
 			this.tempFile = null;
 			this.status = STATUS_NOTSENT;
 		}
