@@ -116,6 +116,13 @@ namespace com.zenrivex.api.transfer.plugin
 							throw new LCTransferCancelledException();
 					}
 				}
+				if (zos != null)
+				{
+					// Writing the zip trailer here lets a write failure reach the caller.
+					zos.CloseEntry();
+					zos.Finish();
+					zos = null;
+				}
 				inStream.Flush();
 			}
 			catch (LCTransferCancelledException e)
