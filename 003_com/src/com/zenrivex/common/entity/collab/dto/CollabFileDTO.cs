@@ -57,6 +57,7 @@ namespace com.zenrivex.common.entity.collab.dto
 			this.CollabId = collabDTO.CollabId;
 			this.Name = collabDTO.Name;
 			this.Owner = collabDTO.Owner;
+			this.OwnerId = collabDTO.OwnerId;
 			this.ActiveParticipantId = collabDTO.ActiveParticipantId;
 			this.Collaborators = collabDTO.Collaborators;
 			this.DiscussionThreads = collabDTO.DiscussionThreads;
