@@ -120,7 +120,7 @@ namespace com.zenrivex.common.entity.user.dto
 		{
 			string returnString = "serialNumber="+serialNumber;
 			returnString = returnString+"\nuserName="+userName;
-			returnString = returnString+"\npassword="+password;
+			returnString = returnString+"\npassword="+(password == null ? "" : "****");
 			returnString = returnString+"\nuserId="+userId;
 			returnString = returnString+"\ndbServerTimestamp="+dbServerTimestamp;
 			returnString = returnString+"\nstatusid="+statusid;
