@@ -389,6 +389,10 @@ namespace com.zenrivex.listener.client
 						throw new ListenerUnavailableException("No bytes returned from getListenerResponse operation. bytesRead=" + s_Renamed);
 					}
 				}
+				else
+				{
+					throw new ListenerUnavailableException("Listener closed the connection without returning a handshake");
+				}
 			}
 			catch (System.IO.IOException ex)
 			{
@@ -423,6 +427,11 @@ namespace com.zenrivex.listener.client
                 }
 			}
 			catch (System.IO.IOException ex)
+			{
+				SupportClass.WriteStackTrace(ex, System.Console.Error);
+				throw new ListenerUnavailableException("Unable to communicate with listener at " + listenerDTO.Ip + ":" + listenerDTO.Port);
+			}
+			catch (System.Net.Sockets.SocketException ex)
 			{
 				SupportClass.WriteStackTrace(ex, System.Console.Error);
 				throw new ListenerUnavailableException("Unable to communicate with listener at " + listenerDTO.Ip + ":" + listenerDTO.Port);
