@@ -88,8 +88,8 @@ namespace Xstream.Core
 		}
 
 		/// <summary>
-		/// Lists, arrays and boxed values are not stacked: the converters stack them only when writing,
-		/// and the indexes must be the same when reading.
+		/// Lists, arrays and boxed values are not stacked: writing a Hashtable stacks its bucket array
+		/// and buckets, reading it stacks its entries as lists, and the indexes must be the same.
 		/// </summary>
 		public void Stack(object value)
 		{
