@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Reflection;
 
@@ -30,7 +31,7 @@ namespace Xstream.Core.Converters
 		public void ToXml( Object value, FieldInfo field, XmlTextWriter xml, MarshalContext context )
 		{
 			context.WriteStartTag( __type, field, xml );
-			xml.WriteString( value.ToString() );
+			xml.WriteString( ((decimal) value).ToString( CultureInfo.InvariantCulture ) );
 			context.WriteEndTag( __type, field, xml );
 		}
 
@@ -40,9 +41,8 @@ namespace Xstream.Core.Converters
 
 		public Object FromXml( Object parent, FieldInfo field, Type type, XmlNode xml, MarshalContext context )
 		{
-			// ToString and Parse both use the current culture's number format, so writer and
-			// reader must share it. Empty text throws FormatException.
-			return Decimal.Parse( xml.InnerText );
+			// Written and read in the invariant culture. Empty text throws FormatException.
+			return Decimal.Parse( xml.InnerText, CultureInfo.InvariantCulture );
 		}
 
 		#endregion
