@@ -288,6 +288,10 @@ namespace com.zenrivex.listener.client
 						throw new ListenerUnavailableException("No bytes returned from getListenerResponse operation. bytesRead=" + responseLine.ToString());
 					}
 				}
+				else
+				{
+					throw new ListenerUnavailableException("Listener closed the connection without returning a handshake");
+				}
 			}
 			catch (System.IO.IOException ioe)
 			{
