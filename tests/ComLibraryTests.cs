@@ -8,8 +8,12 @@ using com.zenrivex.api.transfer;
 using com.zenrivex.api.transfer.dto;
 using com.zenrivex.api.transfer.plugin;
 using com.zenrivex.common.application.util;
+using com.zenrivex.common.entity.listener.dto;
+using com.zenrivex.common.transfer.exception;
 using com.zenrivex.common.webservices;
 using com.zenrivex.common.webservices.exceptions;
+using com.zenrivex.listener.client;
+using com.zenrivex.listener.dto;
 using com.zenrivex.webservices.client;
 using Xunit;
 
@@ -70,6 +74,37 @@ namespace Tests
             {
                 serve.Wait(5000);
                 server.Stop();
+            }
+        }
+
+        [Fact]
+        public async Task UploadToASilentOrStoppedListenerFails()
+        {
+            FileInfo file = new FileInfo(Path.GetTempFileName());
+            File.WriteAllBytes(file.FullName, new byte[100]);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string port = ((IPEndPoint) listener.LocalEndpoint).Port.ToString();
+            // The listener takes the upload but closes its side without a status line.
+            Task<Socket> accepted = Task.Run(() =>
+            {
+                Socket socket = listener.AcceptSocket();
+                socket.Shutdown(SocketShutdown.Send);
+                return socket;
+            });
+            NIOClient client = new NIOClient(new ListenerDTO(1, 1, "127.0.0.1", port, 0, false, false, 1), null);
+            try
+            {
+                Assert.Throws<ListenerUnavailableException>(() => client.sendFileToListener(new ClientRequestDTO(), file, 0));
+                (await accepted).Close();
+                listener.Stop();
+                // Nothing listens on the port any more.
+                Assert.Throws<ListenerUnavailableException>(() => client.sendFileToListener(new ClientRequestDTO(), file, 0));
+            }
+            finally
+            {
+                listener.Stop();
+                file.Delete();
             }
         }
 
