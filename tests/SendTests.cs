@@ -197,6 +197,28 @@ namespace Tests
         }
 
         [Fact]
+        public void MailThatCannotBeQueuedStaysInDrafts()
+        {
+            // Without the add-in's queue, packaging the mail fails.
+            packagemanager.packageList = null;
+            Outlook.Application outlook = new Outlook.Application();
+            Outlook.MailItem mail = (Outlook.MailItem)outlook.CreateItem(Outlook.OlItemType.olMailItem);
+            mail.To = "bob@example.com";
+            mail.Subject = "Not queued";
+            mail.Body = "see attached";
+            mail.Attachments.Add(NewFile("n.bin", 100));
+            Outlook.Items drafts = outlook.GetNamespace("MAPI").GetDefaultFolder(Outlook.OlDefaultFolders.olFolderDrafts).Items;
+            bool cancel = false;
+            runtimeconfigdata config = Config("alice-pass", runtimeconfigdata.SendToStorageOptions.NEVER);
+
+            List<string> boxes = AnsweringMessageBoxes(() => new OutlookAppEventHelper(ref config).ItemSend(mail, ref cancel));
+
+            Assert.Equal(globalizedstring.GetUIMessageString("ERROR_SEND_PACKAGE_ERROR_CAPTION"), Assert.Single(boxes));
+            Assert.True(cancel);
+            Assert.False(SpinWait.SpinUntil(() => drafts.Count == 0, 2000));
+        }
+
+        [Fact]
         public void SendLoopDeliversTheQueuedPackage()
         {
             packagedata package = new packagedata();
