@@ -1,5 +1,5 @@
 // Stand-in for the Xstream.Core (xstream.net) core that the vendored converters in
-// 003_com/src/Xstream/Core are written against: the converter interface.
+// com.zenrivex/src/Xstream/Core are written against: the converter interface.
 using System;
 using System.Reflection;
 using System.Xml;
