@@ -317,7 +317,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
         /// receive handler, that handler is passed. With a send handler, only it is passed and any
         /// receive handler is dropped.
         /// </summary>
-        LCTransferAPI ApiObject(ReceivePackageHandler objReceivePKGHandller, SendProgressHandler1 objSendHandller)
+        LCTransferAPI ApiObject(ReceivePackageHandler objReceivePKGHandller, StorageSendProgressHandler objSendHandller)
             {
             try
                 {

@@ -30,7 +30,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
         public ArrayList arrlstStorageTree;
 
         ReceivePackageHandler receivehandller = null;
-        SendProgressHandler1 sendhandller = null;
+        StorageSendProgressHandler sendhandller = null;
         /// <summary>
         /// Nodes produced by the last load. This field is static, so it is shared by all Storage
         /// instances and replaced by every refresh.
@@ -895,7 +895,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
 
                 // The handler is kept in a field, so a newer upload on the same instance replaces
                 // it.
-                sendhandller = new SendProgressHandler1(ref progressBar);
+                sendhandller = new StorageSendProgressHandler(ref progressBar);
 
                 StorageTransferDTO storagetransferDTO = new StorageTransferDTO();
 
@@ -998,7 +998,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
         {
             try
             {
-                sendhandller = new SendProgressHandler1(ref progressBar, ref objlstviewsubitem);
+                sendhandller = new StorageSendProgressHandler(ref progressBar, ref objlstviewsubitem);
 
                 StorageTransferDTO storagetransferDTO = new StorageTransferDTO();
 
@@ -1116,7 +1116,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
                 fsDTO.Location = folder.FullName.ToString();
                 items.Add(folder);
 
-                sendhandller = new SendProgressHandler1(ref progressBar);
+                sendhandller = new StorageSendProgressHandler(ref progressBar);
 
                 StorageTransferDTO storagetransferDTO = new StorageTransferDTO();
                 
@@ -1234,7 +1234,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
                     // Logs the first file name only, as a sign that the folder is not empty.
                     log.Info("Storage class AddFolder() Files in Folder Object " + filesInfo[0].Name.ToString());
 
-                    sendhandller = new SendProgressHandler1(ref progressBar, ref objlstviewsubitem);
+                    sendhandller = new StorageSendProgressHandler(ref progressBar, ref objlstviewsubitem);
 
 
                     StorageTransferDTO storagetransferDTO = new StorageTransferDTO();
@@ -2181,7 +2181,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
         /// carries over from one call to the next. Calls that need progress must pass their handler
         /// here, on the same call that runs the transfer.
         /// </summary>
-        private LCTransferAPI ApiObject(ReceivePackageHandler objReceivePKGHandller, SendProgressHandler1 objSendHandller)
+        private LCTransferAPI ApiObject(ReceivePackageHandler objReceivePKGHandller, StorageSendProgressHandler objSendHandller)
         {
             com.zenrivex.common.entity.product.dto.ProductVersionDTO productVersion = null;
             LCTransferAPI api = null;

@@ -12,7 +12,7 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
     /// list sub-item. Every callback returns RESPONSE_CANCEL (1) once cancelled is set, otherwise
     /// RESPONSE_CONTINUE (0).
     /// </summary>
-    public class SendProgressHandler1 : LCSendHandler
+    public class StorageSendProgressHandler : LCSendHandler
     {
         private const int RESPONSE_CANCEL = 1;
         private const int RESPONSE_CONTINUE = 0;
@@ -29,18 +29,18 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
         private ProgressBar prog = null;
 
         ListViewItem.ListViewSubItem objExSubItem;
-        public SendProgressHandler1()
+        public StorageSendProgressHandler()
         {
             initialize();
         }
        
-        public SendProgressHandler1(ref System.Windows.Forms.ProgressBar objProg)
+        public StorageSendProgressHandler(ref System.Windows.Forms.ProgressBar objProg)
         {
             prog = objProg;
             initialize();
         }
 
-        public SendProgressHandler1(ref System.Windows.Forms.ProgressBar objProg, ref ListViewItem.ListViewSubItem objlstViewSubItem)
+        public StorageSendProgressHandler(ref System.Windows.Forms.ProgressBar objProg, ref ListViewItem.ListViewSubItem objlstViewSubItem)
         {
             prog = objProg;
             objExSubItem = objlstViewSubItem;
