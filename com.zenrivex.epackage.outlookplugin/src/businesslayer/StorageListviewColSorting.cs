@@ -31,6 +31,10 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
             ObjectCompare = new CaseInsensitiveComparer();
         }
 
+        /// <summary>
+        /// "bytes" has five letters and the other units two, hence the different lengths cut off.
+        /// An empty cell counts as zero bytes; a value matching no unit keeps the previous value.
+        /// </summary>
         private static double SizeInBytes(string text, double previous)
         {
             if (text.EndsWith("bytes"))
@@ -126,74 +130,8 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
                     if (ColumnToSort == 1)
 
                     {
-                        string temp;
-                        // "bytes" has five letters and the other units two, hence the different
-                        // lengths cut off.
-                        if (listItem.SubItems[ColumnToSort].Text.EndsWith("bytes"))
-                        {
-                            temp = listItem.SubItems[ColumnToSort].Text.Substring(0, listItem.SubItems[ColumnToSort].Text.Length - 5);
-                            Str1 = Convert.ToDouble(temp);
-                        }
-
-                        if (listItem.SubItems[ColumnToSort].Text.EndsWith("KB"))
-                        {
-                            temp = listItem.SubItems[ColumnToSort].Text.Substring(0, listItem.SubItems[ColumnToSort].Text.Length - 2);
-                            Str1 = Convert.ToDouble(temp) * 1024;
-
-                        }
-                        if (listItem.SubItems[ColumnToSort].Text.EndsWith("MB"))
-                        {
-                            temp = listItem.SubItems[ColumnToSort].Text.Substring(0, listItem.SubItems[ColumnToSort].Text.Length - 2);
-                            Str1 = Convert.ToDouble(temp) * 1024 * 1024;
-
-                        }
-
-                        if (listItem.SubItems[ColumnToSort].Text.EndsWith("GB"))
-                        {
-                            temp = listItem.SubItems[ColumnToSort].Text.Substring(0, listItem.SubItems[ColumnToSort].Text.Length - 2);
-                            Str1 = Convert.ToDouble(temp) * 1024 * 1024 * 1024;
-
-                        }
-                        // An empty cell counts as zero bytes; a value matching no unit keeps the
-                        // field's previous value.
-                        if (listItem.SubItems[ColumnToSort].Text == "")
-                        {
-                            Str1 = 0;
-                        }
-
-
-                        if (listItem1.SubItems[ColumnToSort].Text.EndsWith("bytes"))
-                        {
-                            temp = listItem1.SubItems[ColumnToSort].Text.Substring(0, listItem1.SubItems[ColumnToSort].Text.Length - 5);
-                            Str2 = Convert.ToDouble(temp);
-                        }
-
-                        if (listItem1.SubItems[ColumnToSort].Text.EndsWith("KB"))
-                        {
-                            temp = listItem1.SubItems[ColumnToSort].Text.Substring(0, listItem1.SubItems[ColumnToSort].Text.Length - 2);
-                            Str2 = Convert.ToDouble(temp) * 1024;
-
-                        }
-                        if (listItem1.SubItems[ColumnToSort].Text.EndsWith("MB"))
-                        {
-                            temp = listItem1.SubItems[ColumnToSort].Text.Substring(0, listItem1.SubItems[ColumnToSort].Text.Length - 2);
-                            Str2 = Convert.ToDouble(temp) * 1024 * 1024;
-
-                        }
-
-                        if (listItem1.SubItems[ColumnToSort].Text.EndsWith("GB"))
-                        {
-                            temp = listItem1.SubItems[ColumnToSort].Text.Substring(0, listItem1.SubItems[ColumnToSort].Text.Length - 2);
-                            Str2 = Convert.ToDouble(temp) * 1024 * 1024 * 1024;
-
-                        }
-                        if (listItem1.SubItems[ColumnToSort].Text == "")
-                        {
-                            Str2 = 0;
-                        }
-
-
-
+                        Str1 = SizeInBytes(listItem.SubItems[ColumnToSort].Text, Str1);
+                        Str2 = SizeInBytes(listItem1.SubItems[ColumnToSort].Text, Str2);
                         compareResult = ObjectCompare.Compare(Str1, Str2);
                         if (OrderOfSort == SortOrder.Ascending)
                             return compareResult;
