@@ -70,9 +70,6 @@ namespace com.zenrivex.api.transfer
 		/// <summary>Cache of the listeners used by storage, keyed by server id</summary>
 		private Hashtable storageListener;
 
-		/// <summary>The scheduled transfer whose items are currently being added</summary>
-		private ScheduledTransferDTO currentScheduledTransfer;
-
         /// <summary> Retrieve users packages </summary>
         /// <returns> An ArrayList of UserPackageDTO's
         /// </returns>
@@ -3200,7 +3197,6 @@ namespace com.zenrivex.api.transfer
 				return ;
 			}
 			
-			currentScheduledTransfer = scheduledTransfer;
 			long[] metaData = getMetaData(items, checkTransferSize);
 			
 			if (checkTransferSize)
@@ -3253,13 +3249,13 @@ namespace com.zenrivex.api.transfer
 				// Process files found under top level directories
 				if (fileList.Count > 0)
 				{
-					addFileScheduledItems(storageTransferDTO, (FileSystemInfo[]) SupportClass.ICollectionSupport.ToArray(fileList, new System.IO.FileInfo[fileList.Count]), parentFolder);
+					addFileScheduledItems(storageTransferDTO, (FileSystemInfo[]) SupportClass.ICollectionSupport.ToArray(fileList, new System.IO.FileInfo[fileList.Count]), parentFolder, scheduledTransfer);
 				}
 			}
 			else if (fileCount + dirCount >= TRANSFER_BLOCK_SIZE && dirCount == 0)
 			{
 				// if total item count exceeds transfer block size...break it up
-				addFileScheduledItems(storageTransferDTO, items, parentFolder);
+				addFileScheduledItems(storageTransferDTO, items, parentFolder, scheduledTransfer);
 			}
 		}
 
@@ -3267,7 +3263,8 @@ namespace com.zenrivex.api.transfer
         /// <param name="storageTransferDTO">The storage transfer object</param>
         /// <param name="items">The files to transfer</param>
         /// <param name="parentFolder">The storage parent folder</param>
-        private void addFileScheduledItems(StorageTransferDTO storageTransferDTO, FileSystemInfo[] items, FSFolderObjectDTO parentFolder)
+        /// <param name="scheduledTransfer">The scheduled transfer the items are added to</param>
+        private void addFileScheduledItems(StorageTransferDTO storageTransferDTO, FileSystemInfo[] items, FSFolderObjectDTO parentFolder, ScheduledTransferDTO scheduledTransfer)
 		{
 			if (items.Length > TRANSFER_BLOCK_SIZE)
 			{
@@ -3277,13 +3274,13 @@ namespace com.zenrivex.api.transfer
 					System.IO.FileSystemInfo[] tempFiles = new System.IO.FileInfo[TRANSFER_BLOCK_SIZE > items.Length - i?items.Length - i:TRANSFER_BLOCK_SIZE];
 					System.Array.Copy(items, i, tempFiles, 0, TRANSFER_BLOCK_SIZE > items.Length - i?items.Length - i:TRANSFER_BLOCK_SIZE);
 					
-					storageTransferDTO.TransferId = wsUtility.addScheduledTransferObjects(parentFolder, currentScheduledTransfer.TransferId, createFSObjectArray(tempFiles), storageTransferDTO.TransferId);
+					storageTransferDTO.TransferId = wsUtility.addScheduledTransferObjects(parentFolder, scheduledTransfer.TransferId, createFSObjectArray(tempFiles), storageTransferDTO.TransferId);
 				}
 			}
 			else
 			{
 				// all files can fit into one package
-				storageTransferDTO.TransferId = wsUtility.addScheduledTransferObjects(parentFolder, currentScheduledTransfer.TransferId, createFSObjectArray(items), storageTransferDTO.TransferId);
+				storageTransferDTO.TransferId = wsUtility.addScheduledTransferObjects(parentFolder, scheduledTransfer.TransferId, createFSObjectArray(items), storageTransferDTO.TransferId);
 			}
 		}
 		
