@@ -14,7 +14,9 @@ using com.zenrivex.epackage.outlookplugin;
 using com.zenrivex.epackage.outlookplugin.businesslayer;
 using com.zenrivex.epackage.outlookplugin.businesslayer.objects;
 using com.zenrivex.epackage.outlookplugin.config;
+using com.zenrivex.epackage.outlookplugin.ui.forms;
 using com.zenrivex.epackage.outlookplugin.ui.resources;
+using Imfinity.ControlLibrary.Windows.EXControls;
 using Xunit;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using packagedata = com.zenrivex.epackage.outlookplugin.businesslayer.objects.packagemanager.packagedata;
@@ -241,6 +243,50 @@ namespace Tests
             Assert.Equal(100, package.progressPercentage);
             Assert.Empty(Directory.GetFiles(queued));
             AssertBobReceives(package.subject, first, second);
+        }
+
+        [Fact]
+        public void PackageThatCannotBeBuiltIsMarkedFailedAndTheLoopGoesOn()
+        {
+            // A queued package with no message: building it throws.
+            packagedata package = new packagedata();
+            package.subject = "No message";
+            package.lstTo.Add("bob@example.com");
+            packagemanager.packageList = new ArrayList { package };
+
+            SendViaZenriVex(Config("alice-pass", runtimeconfigdata.SendToStorageOptions.NEVER));
+
+            Assert.Equal(globalizedstring.GetUIString("ZENRIVEX_FAILED_TEXT"), package.status);
+        }
+
+        [Fact]
+        public void SendingStatusRowsFollowTheirPackagesPastADeletedOne()
+        {
+            packagedata deleted = new packagedata();
+            deleted.subject = "Deleted";
+            deleted.status = globalizedstring.GetUIString("ZENRIVEX_DELETED_TEXT");
+            packagedata partial = new packagedata();
+            partial.subject = "Partial";
+            partial.status = globalizedstring.GetUIString("ZENRIVEX_PARTIAL_SENT_TEXT");
+            packagemanager.packageList = new ArrayList { deleted, partial };
+            packagemanager.updatelistview = true;
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (frmProgressStatus form = new frmProgressStatus())
+            {
+                IntPtr handle = form.Handle;
+                typeof(frmProgressStatus).GetMethod("PopulateListView", flags).Invoke(form, null);
+                ListViewItem row = Assert.Single(((ListView)typeof(frmProgressStatus).GetField("lsttv", flags).GetValue(form)).Items.Cast<ListViewItem>());
+
+                // The Resume button of the partly sent package's row, then a refresh pass.
+                Control resume = ((EXControlListViewSubItem)row.SubItems[5]).MyControl;
+                typeof(frmProgressStatus).GetMethod("btnResumePKG_Click", flags).Invoke(form, new object[] { resume, EventArgs.Empty });
+                typeof(frmProgressStatus).GetMethod("UpdateListView", flags).Invoke(form, null);
+
+                Assert.Equal(globalizedstring.GetUIString("ZENRIVEX_IN_PROGRESS_TEXT"), partial.status);
+                Assert.Equal(globalizedstring.GetUIString("ZENRIVEX_DELETED_TEXT"), deleted.status);
+                row = ((ListView)typeof(frmProgressStatus).GetField("lsttv", flags).GetValue(form)).Items[0];
+                Assert.Equal(globalizedstring.GetUIString("ZENRIVEX_IN_PROGRESS_TEXT"), row.SubItems[1].Text);
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using com.zenrivex.api.transfer;
 using com.zenrivex.api.transfer.dto;
@@ -9,6 +10,7 @@ using com.zenrivex.common.entity.fsobject.dto;
 using com.zenrivex.common.entity.product.dto;
 using com.zenrivex.epackage.outlookplugin.businesslayer;
 using com.zenrivex.epackage.outlookplugin.config;
+using com.zenrivex.epackage.outlookplugin.ui.forms;
 using Xunit;
 
 namespace Tests
@@ -251,6 +253,63 @@ namespace Tests
             storage.PasswordList.Add(unlock);
 
             Assert.NotNull(FileIn(storage, FolderIn(storage, root, name), "inside.bin"));
+        }
+
+        [Fact]
+        public void SortByNameListsFoldersThenFilesEachInOrder()
+        {
+            ListView list = new ListView();
+            new Form().Controls.Add(list);
+            IntPtr handle = list.Handle;
+            // As uctlStorage lists a folder: its folders (image 1) first, then its files (image 4).
+            string[] names = { "d7", "d2", "d9", "d4", "d1", "f8", "f3", "f6", "f1", "f9", "f4", "f2", "f7", "f5", "f0", "f11", "f13", "f12", "f10", "f14" };
+            foreach (string name in names)
+                list.Items.Add(new ListViewItem(new[] { name, "", "" }, name[0] == 'd' ? 1 : 4));
+
+            // As listView1_ColumnClick on column 0: one sort, then one with FirstTime set.
+            StorageListviewColSorting sorter = new StorageListviewColSorting();
+            sorter.SortColumn = 0;
+            sorter.Order = SortOrder.Ascending;
+            list.ListViewItemSorter = sorter;
+            list.Sort();
+            StorageListviewColSorting.FirstTime = true;
+            list.Sort();
+            StorageListviewColSorting.FirstTime = false;
+
+            Assert.Equal(names.Where(x => x[0] == 'd').OrderBy(x => x).Concat(names.Where(x => x[0] == 'f').OrderBy(x => x)), list.Items.Cast<ListViewItem>().Select(x => x.Text));
+        }
+
+        [Fact]
+        public void FirstOfTwoUnlockedFoldersGetsItsButtonsWhenClicked()
+        {
+            Storage storage = Alice();
+            FSFolderObjectDTO root = Root(storage, 0);
+            string[] names = { "Unlocked A " + Guid.NewGuid().ToString("N"), "Unlocked B " + Guid.NewGuid().ToString("N") };
+            foreach (string name in names)
+            {
+                Storage.arrlstParameters = new ArrayList { NewFolder(storage, root, name), "secret" };
+                storage.AddPassword();
+                // As btnUnlock_Click keeps the password under the folder's name.
+                Storage.ProtectedFolderPassword unlock = new Storage.ProtectedFolderPassword();
+                unlock.NodeName = name;
+                unlock.NodePassword = "secret";
+                unlock.status = 1;
+                storage.PasswordList.Add(unlock);
+            }
+            using (uctlStorage control = new uctlStorage())
+            {
+                control.objStorage = storage;
+                control.tvStorage.SelectedNode = control.tvStorage.Nodes.Add("My Storage");
+                control.tvStorage.SelectedNode.Tag = root;
+                IntPtr handle = control.listView1.Handle;
+                // Protected folders are listed with image 6; the first is clicked.
+                foreach (string name in names)
+                    control.listView1.Items.Add(name, 6);
+                control.listView1.Items[0].Selected = true;
+                typeof(uctlStorage).GetMethod("listView1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { control.listView1, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+
+                Assert.True(((ToolStripItem) typeof(uctlStorage).GetField("Retrieve", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control)).Enabled);
+            }
         }
 
         [Fact]

@@ -453,12 +453,16 @@ namespace com.zenrivex.epackage.outlookplugin
                         }
                     }
                 }
-                catch (OLSendPackageException olSendPkgIns)
+                catch (Exception olSendPkgIns)
                 {
-                    // Only this exception type marks the package as failed; any other exception
-                    // passes out of this method.
-                    objGetPackageData.status = globalizedstring.GetUIString("ZENRIVEX_FAILED_TEXT");
-                    objGetPackageData.TOOLTIP_MESSAGE = olSendPkgIns.Message;
+                    // Any failure marks a package that did not complete as failed, and the loop
+                    // goes on with the next one.
+                    log.Error("Error sending package.", olSendPkgIns);
+                    if (objGetPackageData != null && objGetPackageData.status != globalizedstring.GetUIString("ZENRIVEX_COMPLETED_TEXT"))
+                    {
+                        objGetPackageData.status = globalizedstring.GetUIString("ZENRIVEX_FAILED_TEXT");
+                        objGetPackageData.TOOLTIP_MESSAGE = olSendPkgIns.Message;
+                    }
                 }
                 finally
                 {

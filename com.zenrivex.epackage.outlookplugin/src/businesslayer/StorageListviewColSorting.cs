@@ -60,10 +60,12 @@ namespace com.zenrivex.epackage.outlookplugin.businesslayer
             ListViewItem listItem1;
             listItem = (ListViewItem)x;
             listItem1 = (ListViewItem)y;
+            // A folder comes before a file (image 4) in either order, so the rules stay consistent.
+            if ((listItem.ImageIndex == 4) != (listItem1.ImageIndex == 4))
+                return listItem.ImageIndex == 4 ? 1 : -1;
             if (!FirstTime)
             {
-                // When FirstTime is false, items using image 4 are never ordered against each
-                // other or others.
+                // When FirstTime is false, files (image 4) are never ordered against each other.
                 if (listItem.ImageIndex != 4 & listItem1.ImageIndex != 4)
                 {
                     // Here Str1 and Str2 are parsed from the size column of both items.

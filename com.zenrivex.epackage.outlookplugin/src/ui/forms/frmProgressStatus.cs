@@ -61,9 +61,6 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             // The rows must exist before the worker starts, because the first refresh pass matches
             // rows to packages by index.
             PopulateListView();
-            // Turns off the debug-time check that would otherwise throw InvalidOperationException
-            // when the worker thread writes to controls directly in UpdateListView.
-            CheckForIllegalCrossThreadCalls = false;
             ts = new ThreadStart(CheckForSendingStatus);
             th = new Thread(ts);
             th.Start();
@@ -77,13 +74,16 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             {
                 if (packagemanager.packageList.Count > 0)
                 {
-                    // The loop starts at the current row count, so each pass adds rows only for
-                    // packages appended since the last pass. This relies on row k and
-                    // packageList[k] referring to the same package.
-                    for (int k = lsttv.Items.Count; k <= packagemanager.packageList.Count - 1; k++)
+                    // The loop starts after the package of the last row, so each pass adds rows
+                    // only for packages appended since the last pass; deleted ones get none.
+                    int first = lsttv.Items.Count == 0 ? 0 : packagemanager.packageList.IndexOf(lsttv.Items[lsttv.Items.Count - 1].Tag) + 1;
+                    for (int k = first; k <= packagemanager.packageList.Count - 1; k++)
                     {
                         packagedata pack = (packagedata)packagemanager.packageList[k];
+                        if (pack.status == globalizedstring.GetUIString("ZENRIVEX_DELETED_TEXT"))
+                            continue;
                         EXListViewItem item = new EXListViewItem(pack.subject);
+                        item.Tag = pack;
                         item.SubItems.Add(pack.status);
                         EXControlListViewSubItem subitem1 = new EXControlListViewSubItem();
                         ProgressBar p = new ProgressBar();
@@ -171,13 +171,14 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
 
         #region UDF
         /// <summary>
-        /// Refreshes the rows every 2000 ms until the form closes and aborts the thread.
+        /// Refreshes the rows every 2000 ms until the form closes and aborts the thread. The pass
+        /// runs on the thread that owns the controls.
         /// </summary>
         private void CheckForSendingStatus()
         {
             while (true)
             {
-                UpdateListView();
+                this.Invoke(new RefreshTreeView(UpdateListView));
                 Thread.Sleep(2000);
             }    
         }
@@ -192,9 +193,6 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                     this.Invoke(new RefreshTreeView(PopulateListView));
                 if(packagemanager.updatelistview == false)
                 {
-                    // This method runs on the worker thread, so adding rows is marshalled onto the
-                    // UI thread with Invoke. The else branch below touches the controls directly
-                    // from the worker thread instead.
                     this.Invoke(new RefreshTreeView(AddingToList));
                 }
                 else
@@ -210,6 +208,9 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                 	{
 	                    foreach (packagedata package in packagemanager.packageList)
 	                    {
+	                        // As in PopulateListView, a deleted package has no row.
+	                        if (package.status == globalizedstring.GetUIString("ZENRIVEX_DELETED_TEXT"))
+	                            continue;
 	                        if (package.status == globalizedstring.GetUIString("ZENRIVEX_IN_PROGRESS_TEXT"))
 	                        {
 	                            // Column 2 of every row holds the hosted ProgressBar, so this cast
@@ -291,13 +292,14 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                 foreach (packagedata package in list)
                 {
                     // Deleted packages get no row. This means row indexes can differ from package
-                    // indexes when such packages are present.
+                    // indexes when such packages are present, so each row holds its package.
                     if (package.status == globalizedstring.GetUIString("ZENRIVEX_DELETED_TEXT"))
                     {
                         continue;
                     }
 
                     EXListViewItem item = new EXListViewItem(package.subject);
+                    item.Tag = package;
                     item.SubItems.Add(package.status);                    
 
                     EXControlListViewSubItem subitem1 = new EXControlListViewSubItem();
@@ -393,15 +395,15 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
             {
                 runtimeconfigdata config = (runtimeconfigdata)ConfigurationManager.GetConfiguration("LCOutlookPluginConfiguration");
                 sendpackage snd = new sendpackage(ref config);
-                // The row of the clicked button is used as the package index.
+                // The row of the clicked button holds its package.
                 this.lstItemIndex = ((ListViewItem)((Control)sender).Tag).Index;
-                packagedata pack = (packagedata)packagemanager.packageList[this.lstItemIndex];
+                packagedata pack = (packagedata)((ListViewItem)((Control)sender).Tag).Tag;
             
-                // The package is removed from the list and from the view at the same position, so
-                // later rows stay aligned. If the server delete fails, both are left unchanged.
+                // The package is removed from the list and its row from the view. If the server
+                // delete fails, both are left unchanged.
                 if (snd.DeletePartialPackage(pack.PackageId) == true)
                 {
-                    (packagemanager.packageList).RemoveAt(this.lstItemIndex);
+                    (packagemanager.packageList).Remove(pack);
                     lsttv.Items.RemoveAt(this.lstItemIndex);
                 }
                 else
@@ -417,7 +419,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
         private void btnResumePKG_Click(object sender, System.EventArgs e)
         {
             this.lstItemIndex = ((ListViewItem)((Control)sender).Tag).Index;
-            packagedata pack = (packagedata)packagemanager.packageList[this.lstItemIndex];
+            packagedata pack = (packagedata)((ListViewItem)((Control)sender).Tag).Tag;
             pack.status = globalizedstring.GetUIString("ZENRIVEX_IN_PROGRESS_TEXT");
             pack.TOOLTIP_MESSAGE = globalizedstring.GetUIString("ZENRIVEX_TOOLTIP_IN_PROGRESS");
             // The whole list is rebuilt so the resumed row loses its buttons and gets the

@@ -2384,8 +2384,8 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                 {
                     if (objStorage.PasswordList.Count > 0)
                     {
-                        // Each PasswordList entry that does not match sets all buttons off. Only a
-                        // match as the last entry leaves the unlocked state in place.
+                        // Entries before the match set all buttons off; the matching entry sets
+                        // them for this folder and ends the search.
                         foreach (Storage.ProtectedFolderPassword objPwd in objStorage.PasswordList)
                         {
                             if (listView1.SelectedItems[0].SubItems[0].Text.ToUpper() == objPwd.NodeName.ToUpper())
@@ -2409,7 +2409,7 @@ namespace com.zenrivex.epackage.outlookplugin.ui.forms
                                     listView1.ContextMenuStrip = cMenuStorage;
                                     ButtonEnabled(false, false, false, false, false, false, false, false, false, false, false, false, false);
                                 }
-
+                                break;
                             }
                             else
                             {

@@ -81,12 +81,14 @@ namespace Xstream.Core.Converters
 				}
 
                 // hashtable constructor cannot take in hashtable.bucket array and so
-                // we set the bucket field directly on a newly created hashtable
-				FieldInfo[] fields = hash.GetType().GetFields( __flags );
-				FieldInfo buckets = fields[0];
+                // each bucket's key and value are added to a newly created hashtable,
+                // which hashes the keys and counts the entries itself
+				FieldInfo key = childValueType.GetField( "key", __flags );
+				FieldInfo val = childValueType.GetField( "val", __flags );
 
                 hash = new Hashtable(array.Length);
-                buckets.SetValue(hash, array);
+                foreach ( object bucket in array )
+                    hash.Add( key.GetValue( bucket ), val.GetValue( bucket ) );
             }
 
 			return hash;

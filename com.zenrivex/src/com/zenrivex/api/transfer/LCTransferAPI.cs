@@ -1675,6 +1675,10 @@ namespace com.zenrivex.api.transfer
 				while (true)
 				{
 					localFile = new System.IO.FileInfo(lcRecvFileDTO.RelativeLocation + System.IO.Path.DirectorySeparatorChar + lcRecvFileDTO.FileName);
+					// The location and file name come from the server: neither may climb out of the folder it names
+					if (System.Array.IndexOf(lcRecvFileDTO.RelativeLocation.Split('/', '\\'), "..") >= 0)
+						throw new LCException("The file location '" + lcRecvFileDTO.RelativeLocation + "' leaves its folder");
+					checkWithinDirectory(lcRecvFileDTO.RelativeLocation, localFile.FullName);
 					
 					// check if path exists, if not create it
 					System.IO.FileInfo path = new System.IO.FileInfo(lcRecvFileDTO.RelativeLocation);
@@ -3346,9 +3350,10 @@ namespace com.zenrivex.api.transfer
         /// 
         /// </summary>
         /// <param name="addressId">The email address id.</param>
-		virtual public void  deleteEmailAddress(long addressId, bool confirmDelete)
+        /// <returns>null, or with confirmDelete false the message that names the address's dependencies</returns>
+		virtual public System.String  deleteEmailAddress(long addressId, bool confirmDelete)
 		{
-			wsUtility.deleteEmailAddress(addressId, confirmDelete);
+			return wsUtility.deleteEmailAddress(addressId, confirmDelete);
 		}
 
         /// <summary> Update the primary email address

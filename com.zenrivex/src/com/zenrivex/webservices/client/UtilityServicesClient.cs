@@ -721,14 +721,12 @@ namespace com.zenrivex.webservices.client
 		/// String if there are no dependancies, or else a message explaining the dependancies; if the client
 		/// now asks the user if they want ot continue or not and the response is Yes, call this method again
 		/// with confirmDelete = true to force deletion</param>
-		public static void deleteEmailAddress(AuthDTO authDTO, long addressId, bool confirmDelete) {
+		public static String deleteEmailAddress(AuthDTO authDTO, long addressId, bool confirmDelete) {
 			WSParameters parameters = new WSParameters(xStream);
 			parameters.Add(authDTO);
 			parameters.Add(addressId);
 			parameters.Add(confirmDelete);
-			// The server's reply is discarded here. A dependency message returned for
-			// confirmDelete = false therefore never reaches the caller through this method.
-			callMethod(myself, "deleteEmailAddress", parameters);
+			return (String)callMethod(myself, "deleteEmailAddress", parameters);
 		}
 
 		/// <summary>

@@ -1138,13 +1138,14 @@ namespace com.zenrivex.api.transfer.webservices
 
 		/// <summary>
 		/// confirmDelete is forwarded to the service. DataIntegrityException, raised when the
-		/// address cannot be removed, is mapped to its own library type.
+		/// address cannot be removed, is mapped to its own library type. The service's dependency
+		/// message, or null, is returned.
 		/// </summary>
-		public virtual void deleteEmailAddress(long addressId, bool confirmDelete)
+		public virtual System.String deleteEmailAddress(long addressId, bool confirmDelete)
 		{
 			try
 			{
-				UtilityServicesClient.deleteEmailAddress(authDTO, addressId, confirmDelete);
+				return UtilityServicesClient.deleteEmailAddress(authDTO, addressId, confirmDelete);
 			}
 			catch(InvalidUserException ie)
 			{

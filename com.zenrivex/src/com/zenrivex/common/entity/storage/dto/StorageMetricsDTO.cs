@@ -16,8 +16,8 @@ namespace com.zenrivex.common.entity.storage.dto
 		private	int folders = 0;
 				
 		/// <summary>
-		/// The setter subtracts the new value from the current available space, so set StorageSize
-		/// first. For example, StorageSize 1000 and then SpaceUsed 300 leaves 700 available.
+		/// The setter takes the change in used space off the available space, in either order with
+		/// StorageSize. For example, StorageSize 1000 and SpaceUsed 300 leave 700 available.
 		/// </summary>
 		public virtual long SpaceUsed
 		{
@@ -27,8 +27,8 @@ namespace com.zenrivex.common.entity.storage.dto
 			}
 			set
 			{
+				spaceAvailable = spaceAvailable + spaceUsed - value;
 				spaceUsed = value;
-				spaceAvailable = spaceAvailable - value;
 			}
 		}
 
@@ -39,10 +39,10 @@ namespace com.zenrivex.common.entity.storage.dto
 			{
 				return storageSize;
 			}
-			// Resets available space to the full size, discarding any earlier subtraction.
+			// Available space is the full size less the space used.
 			set
 			{
-				this.spaceAvailable = value;
+				this.spaceAvailable = value - spaceUsed;
 				this.storageSize = value;
 			}
 		}
