@@ -65,6 +65,16 @@ namespace Tests
             return FolderIn(storage, parent, name);
         }
 
+        /// <summary>As btnUnlock_Click keeps the password under the folder's name.</summary>
+        static void Unlock(Storage storage, string name, string password)
+        {
+            Storage.ProtectedFolderPassword unlock = new Storage.ProtectedFolderPassword();
+            unlock.NodeName = name;
+            unlock.NodePassword = password;
+            unlock.status = 1;
+            storage.PasswordList.Add(unlock);
+        }
+
         /// <summary>As StartAddingFileOrFolder uploads files, with its progress bar and status sub-item.</summary>
         static bool Upload(Storage storage, FSFolderObjectDTO folder, params string[] paths)
         {
@@ -245,12 +255,7 @@ namespace Tests
             Storage.arrlstParameters = new ArrayList { folder, "secret" };
             storage.AddPassword();
 
-            // As btnUnlock_Click keeps the password under the folder's name.
-            Storage.ProtectedFolderPassword unlock = new Storage.ProtectedFolderPassword();
-            unlock.NodeName = name;
-            unlock.NodePassword = "secret";
-            unlock.status = 1;
-            storage.PasswordList.Add(unlock);
+            Unlock(storage, name, "secret");
 
             Assert.NotNull(FileIn(storage, FolderIn(storage, root, name), "inside.bin"));
         }
@@ -289,12 +294,7 @@ namespace Tests
             {
                 Storage.arrlstParameters = new ArrayList { NewFolder(storage, root, name), "secret" };
                 storage.AddPassword();
-                // As btnUnlock_Click keeps the password under the folder's name.
-                Storage.ProtectedFolderPassword unlock = new Storage.ProtectedFolderPassword();
-                unlock.NodeName = name;
-                unlock.NodePassword = "secret";
-                unlock.status = 1;
-                storage.PasswordList.Add(unlock);
+                Unlock(storage, name, "secret");
             }
             using (uctlStorage control = new uctlStorage())
             {
